@@ -300,6 +300,16 @@ namespace ZalreNor.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap stbratavan {
+            get {
+                object obj = ResourceManager.GetObject("stbratavan", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap valteria {
             get {
                 object obj = ResourceManager.GetObject("valteria", resourceCulture);

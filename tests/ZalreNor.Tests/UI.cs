@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZalreNor.Tests
+{
+    /// <summary>
+    /// Drives the program's modal windows from a test: while body runs, a timer on the test's
+    /// thread offers each open form to answer, which acts on it as a user would. Message boxes are
+    /// closed and their texts collected in Messages.
+    /// </summary>
+    class UI
+    {
+        public readonly List<string> Messages = new List<string>();
+
+        public void Run(Func<Form, bool> answer, Action body)
+        {
+            Timer t = new Timer { Interval = 150 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        Messages.Add((string)text.GetValue(f));
+                        f.Close();
+                        return;
+                    }
+                    if (f.Modal && answer(f))
+                        return;
+                }
+            };
+            t.Start();
+            try { body(); }
+            finally { t.Stop(); t.Dispose(); }
+        }
+
+        public static T Get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        }
+    }
+}
