@@ -11,7 +11,7 @@ namespace ZalreNor.Tests
 {
     /// <summary>
     /// Drives the program's modal windows from a test: while body runs, a timer on the test's
-    /// thread offers each open form to answer, which acts on it as a user would. Message boxes are
+    /// thread offers each open form, the newest first, to answer, which acts on it as a user would. Message boxes are
     /// closed and their texts collected in Messages.
     /// </summary>
     class UI
@@ -23,7 +23,7 @@ namespace ZalreNor.Tests
             Timer t = new Timer { Interval = 150 };
             t.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
                 {
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null)

@@ -1,0 +1,205 @@
+// Stand-in for Microsoft SQL Server (for the ZalreNor accounting program's tests and runs): SQL types and value conversions.
+using System.Globalization;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
+
+namespace SqlServerStandIn;
+
+// Kinds in SQL Server's data type precedence order (a higher kind wins in mixed expressions).
+public enum K { Null, Str, Bit, TinyInt, SmallInt, Int, BigInt, Money, Decimal, Float, Date, DateTime, Table }
+
+public sealed class T
+{
+    public K K; public int Len; public byte P, S; public string TypeName;
+    public T(K k, int len = 4000, byte p = 18, byte s = 0) { K = k; Len = len; P = p; S = s; }
+    public static readonly T Null = new(K.Null), Str = new(K.Str), Bit = new(K.Bit), Int = new(K.Int), BigInt = new(K.BigInt),
+        Money = new(K.Money, 8, 19, 4), Float = new(K.Float), Date = new(K.Date), DateTime = new(K.DateTime), SmallInt = new(K.SmallInt);
+    public bool IsNum => K >= K.Bit && K <= K.Float;
+    public bool IsInt => K >= K.Bit && K <= K.BigInt;
+    public bool IsDate => K == K.Date || K == K.DateTime;
+    public bool IsStr => K == K.Str;
+    public static T Max(T a, T b) => a.IsStr && b.IsStr ? new T(K.Str, a.Len < 0 || b.Len < 0 ? -1 : Math.Max(a.Len, b.Len)) : a.K >= b.K ? a : b;
+    public string SqliteType => IsStr ? "TEXT COLLATE NOCASE" : K is K.Money or K.Decimal or K.Float ? "REAL" : IsDate ? "TEXT" : "INTEGER";
+    public string Code => $"{(int)K}:{Len}:{P}:{S}";
+    static readonly Dictionary<string, T> codes = new();
+    public static T FromCode(string c)
+    {
+        lock (codes)
+        {
+            if (codes.TryGetValue(c, out var t)) return t;
+            var p = c.Split(':');
+            return codes[c] = new T((K)int.Parse(p[0]), int.Parse(p[1]), byte.Parse(p[2]), byte.Parse(p[3]));
+        }
+    }
+    public string Name => K switch
+    {
+        K.Str => "varchar", K.Bit => "bit", K.TinyInt => "tinyint", K.SmallInt => "smallint", K.Int => "int", K.BigInt => "bigint",
+        K.Money => "money", K.Decimal => "numeric", K.Float => "float", K.Date => "date", K.DateTime => "datetime", _ => "sql_variant"
+    };
+
+    // Type of a declared data type; table types come back with K.Table and TypeName set.
+    public static T From(DataTypeReference d, bool forCast = false)
+    {
+        if (d is SqlDataTypeReference s)
+        {
+            int A(int i, int def) => s.Parameters.Count > i ? (s.Parameters[i] is MaxLiteral ? -1 : int.Parse(s.Parameters[i].Value)) : def;
+            switch (s.SqlDataTypeOption)
+            {
+                case SqlDataTypeOption.BigInt: return BigInt;
+                case SqlDataTypeOption.Int: return Int;
+                case SqlDataTypeOption.SmallInt: return SmallInt;
+                case SqlDataTypeOption.TinyInt: return new T(K.TinyInt);
+                case SqlDataTypeOption.Bit: return Bit;
+                case SqlDataTypeOption.Decimal: case SqlDataTypeOption.Numeric: return new T(K.Decimal, 17, (byte)A(0, 18), (byte)A(1, 0));
+                case SqlDataTypeOption.Money: case SqlDataTypeOption.SmallMoney: return Money;
+                case SqlDataTypeOption.Float: case SqlDataTypeOption.Real: return Float;
+                case SqlDataTypeOption.Date: return Date;
+                case SqlDataTypeOption.DateTime: case SqlDataTypeOption.SmallDateTime: case SqlDataTypeOption.DateTime2:
+                case SqlDataTypeOption.DateTimeOffset: return DateTime;
+                case SqlDataTypeOption.Text: case SqlDataTypeOption.NText: return new T(K.Str, -1);
+                case SqlDataTypeOption.Char: case SqlDataTypeOption.VarChar: case SqlDataTypeOption.NChar: case SqlDataTypeOption.NVarChar:
+                    return new T(K.Str, A(0, forCast ? 30 : 1));
+                default: return new T(K.Str, 100);
+            }
+        }
+        var n = d.Name.BaseIdentifier.Value.ToLowerInvariant();
+        if (n == "sysname") return new T(K.Str, 128);
+        return new T(K.Table) { TypeName = d.Name.BaseIdentifier.Value };
+    }
+
+    // ---- conversions between stored values (long, double, string, null) ----
+    static readonly CultureInfo IC = CultureInfo.InvariantCulture;
+    public static T Of(object v) => v switch { long or int or bool => BigInt, double or decimal => Float, _ => v == null ? Null : Str };
+
+    public static object Conv(object v, T from, T to)
+    {
+        if (v == null || v is DBNull) return null;
+        if (v is int i) v = (long)i; else if (v is bool b) v = b ? 1L : 0L; else if (v is decimal m) v = (double)m;
+        else if (v is DateTime dt) { v = Fmt(dt); from = DateTime; }
+        switch (to.K)
+        {
+            case K.Null: case K.Table: return v;
+            case K.Str:
+                {
+                    string s = v switch
+                    {
+                        long l => from.K == K.Bit ? (l != 0 ? "1" : "0") : l.ToString(IC),
+                        double d => from.K == K.Money ? d.ToString("0.00", IC) : from.K == K.Decimal ? d.ToString("F" + from.S, IC) : d.ToString("R", IC),
+                        byte[] bytes => Convert.ToHexString(bytes),
+                        _ => (string)v
+                    };
+                    if (from.IsDate && v is string ds && TryDate(ds, out var dd))
+                        s = from.K == K.Date ? dd.ToString("yyyy-MM-dd", IC) : $"{dd.ToString("MMM", IC)} {dd.Day,2} {dd.Year} {dd.ToString("h:mmtt", IC)}";
+                    return to.Len > 0 && s.Length > to.Len ? s[..to.Len] : s;
+                }
+            case K.Bit:
+                if (v is string bs) { bs = bs.Trim(); if (bs.Equals("true", StringComparison.OrdinalIgnoreCase)) return 1L; if (bs.Equals("false", StringComparison.OrdinalIgnoreCase)) return 0L; }
+                return ToLong(v, from, to) != 0 ? 1L : 0L;
+            case K.TinyInt: case K.SmallInt: case K.Int: case K.BigInt:
+                return ToLong(v, from, to);
+            case K.Money: case K.Decimal: case K.Float:
+                {
+                    double d;
+                    if (v is long l) d = l;
+                    else if (v is double dv) d = dv;
+                    else
+                    {
+                        var s = ((string)v).Trim();
+                        if (s == "" && to.K != K.Decimal) return 0.0;
+                        if (!double.TryParse(s.Replace("$", ""), NumberStyles.Float | NumberStyles.AllowThousands, IC, out d))
+                            throw new TsqlEx(8114, $"Error converting data type varchar to {to.Name}.");
+                    }
+                    return to.K == K.Money ? Math.Round(d, 4) : to.K == K.Decimal ? Math.Round(d, to.S) : d;
+                }
+            case K.Date: case K.DateTime:
+                {
+                    DateTime d;
+                    if (v is string s) { if (!TryDate(s, out d)) throw new TsqlEx(241, "Conversion failed when converting date and/or time from character string."); }
+                    else d = new DateTime(1900, 1, 1).AddDays(Convert.ToDouble(v));
+                    return Fmt(to.K == K.Date ? d.Date : d);
+                }
+        }
+        return v;
+    }
+
+    static long ToLong(object v, T from, T to)
+    {
+        if (v is long l) return l;
+        if (v is double d) return (long)Math.Truncate(d);
+        var s = v.ToString().Trim();
+        if (s == "") return 0;
+        if (long.TryParse(s, NumberStyles.AllowLeadingSign, IC, out l)) return l;
+        throw new TsqlEx(245, $"Conversion failed when converting the varchar value '{v}' to data type {to.Name}.");
+    }
+
+    public static string Fmt(DateTime d) => d.ToString("yyyy-MM-dd HH:mm:ss.fff", IC);
+    static readonly string[] fmts = { "yyyy-M-d H:m:s.FFFFFFF", "yyyy-M-d H:m:s", "yyyy-M-d H:m", "yyyy-M-d", "yyyy-M-dTH:m:s.FFFFFFF", "yyyy-M-dTH:m:s",
+        "yyyyMMdd", "yyyyMMdd H:m:s", "M/d/yyyy", "M/d/yyyy H:m:s", "M/d/yyyy h:m:s tt", "MMM d yyyy h:mmtt", "d MMM yyyy", "dd-MMM-yyyy", "yyyy/M/d" };
+    public static bool TryDate(string s, out DateTime d)
+    {
+        s = System.Text.RegularExpressions.Regex.Replace(s.Trim(), @"\s+", " ");
+        return System.DateTime.TryParseExact(s, fmts, IC, DateTimeStyles.AllowWhiteSpaces, out d) || System.DateTime.TryParse(s, IC, DateTimeStyles.None, out d);
+    }
+    public static DateTime ToDt(object v) => System.DateTime.ParseExact((string)Conv(v, Of(v), DateTime), "yyyy-MM-dd HH:mm:ss.fff", IC);
+
+    // Stored value -> the CLR value the client gets for this type.
+    public static object Clr(object v, T t)
+    {
+        v = Conv(v, Of(v), t.IsStr ? new T(K.Str, -1) : t);
+        if (v == null) return null;
+        return t.K switch
+        {
+            K.Bit => (long)v != 0,
+            K.TinyInt => (object)(byte)(long)v,
+            K.SmallInt => (short)(long)v,
+            K.Int => (int)(long)v,
+            K.BigInt => (long)v,
+            K.Money => Math.Round((decimal)(double)v, 4),
+            K.Decimal => Math.Round((decimal)(double)v, t.S),
+            K.Float => (double)v,
+            K.Date or K.DateTime => System.DateTime.ParseExact((string)v, "yyyy-MM-dd HH:mm:ss.fff", IC),
+            _ => v is string ? v : Convert.ToString(v, IC)
+        };
+    }
+
+    // ---- date parts ----
+    public static string Part(string p) => p.ToLowerInvariant() switch
+    {
+        "year" or "yy" or "yyyy" => "y", "quarter" or "qq" or "q" => "q", "month" or "mm" or "m" => "m", "dayofyear" or "dy" or "y" => "dy",
+        "day" or "dd" or "d" => "d", "week" or "wk" or "ww" => "wk", "weekday" or "dw" or "w" => "dw", "hour" or "hh" => "h",
+        "minute" or "mi" or "n" => "mi", "second" or "ss" or "s" => "s", "millisecond" or "ms" => "ms",
+        _ => throw new TsqlEx(155, $"'{p}' is not a recognized datepart option.")
+    };
+    public static DateTime DateAdd(string p, long n, DateTime d) => p switch
+    {
+        "y" => d.AddYears((int)n), "q" => d.AddMonths((int)n * 3), "m" => d.AddMonths((int)n), "wk" => d.AddDays(7 * n),
+        "h" => d.AddHours(n), "mi" => d.AddMinutes(n), "s" => d.AddSeconds(n), "ms" => d.AddMilliseconds(n), _ => d.AddDays(n)
+    };
+    public static long DateDiff(string p, DateTime a, DateTime b) => p switch
+    {
+        "y" => b.Year - a.Year, "q" => (b.Year - a.Year) * 4 + (b.Month - 1) / 3 - (a.Month - 1) / 3, "m" => (b.Year - a.Year) * 12 + b.Month - a.Month,
+        "wk" => ((b.Date - a.Date).Days + (int)a.DayOfWeek - (int)b.DayOfWeek) / 7,
+        "h" => (long)(Trunc(b, TimeSpan.TicksPerHour) - Trunc(a, TimeSpan.TicksPerHour)) / TimeSpan.TicksPerHour,
+        "mi" => (long)(Trunc(b, TimeSpan.TicksPerMinute) - Trunc(a, TimeSpan.TicksPerMinute)) / TimeSpan.TicksPerMinute,
+        "s" => (long)(Trunc(b, TimeSpan.TicksPerSecond) - Trunc(a, TimeSpan.TicksPerSecond)) / TimeSpan.TicksPerSecond,
+        "ms" => (long)(b - a).TotalMilliseconds, _ => (b.Date - a.Date).Days
+    };
+    static long Trunc(DateTime d, long unit) => d.Ticks / unit * unit;
+    public static long DatePart(string p, DateTime d) => p switch
+    {
+        "y" => d.Year, "q" => (d.Month - 1) / 3 + 1, "m" => d.Month, "dy" => d.DayOfYear, "wk" => (d.DayOfYear + (int)new DateTime(d.Year, 1, 1).DayOfWeek - 1) / 7 + 1,
+        "dw" => (int)d.DayOfWeek + 1, "h" => d.Hour, "mi" => d.Minute, "s" => d.Second, "ms" => d.Millisecond, _ => d.Day
+    };
+    public static bool IsNumeric(object v)
+    {
+        if (v == null) return false;
+        if (v is long || v is double) return true;
+        var s = v.ToString().Trim();
+        return s.Length > 0 && (s != "." && s != "+" && s != "-") && double.TryParse(s.Replace("$", ""), NumberStyles.Float | NumberStyles.AllowThousands, IC, out _);
+    }
+}
+
+public class TsqlEx : Exception
+{
+    public int Number, Class, State; public string Proc; public int Line;
+    public TsqlEx(int number, string msg, int cls = 16, int state = 1) : base(msg) { Number = number; Class = cls; State = state; }
+}
