@@ -17,6 +17,8 @@ namespace ZalreNor {
                 new DtBankDetDataTable(), new FinStatDataTable(), new FinStatDetDataTable(),
                 new LedgerrptdetDataTable(), new LedgerRptDataTable() })
                 Tables.Add(t);
+            Tables.Add(new dtQuarterDataTable());
+            Tables.Add(new dtQuarterDetDataTable());
         }
 
         /// <summary>Base of the tables: adds the space-separated string columns.</summary>
@@ -92,6 +94,19 @@ namespace ZalreNor {
                 Columns.Add("JouID", typeof(int)).SetOrdinal(0);
                 Columns.Add("JouDate", typeof(DateTime)).SetOrdinal(1);
             }
+        }
+
+        /// <summary>
+        /// Quarterly statement: per ledger, the receipts and payments of each month of the quarter
+        /// and their totals (the GetQuarterDetails columns).
+        /// </summary>
+        public class dtQuarterDataTable : Table {
+            public dtQuarterDataTable() : base("dtQuarter", "LedgerName Rec1Amt Pay1Amt Rec2Amt Pay2Amt Rec3Amt Pay3Amt RectAmt PaytAmt") { }
+        }
+
+        /// <summary>Its three month names and column totals (one row).</summary>
+        public class dtQuarterDetDataTable : Table {
+            public dtQuarterDetDataTable() : base("dtQuarterDet", "Month1 Month2 Month3 Rec1Amt Pay1Amt Rec2Amt Pay2Amt Rec3Amt Pay3Amt RectAmt PaytAmt") { }
         }
     }
 }
