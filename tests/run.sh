@@ -8,8 +8,8 @@ dotnet build -c Release stubs/SqlServer
 dotnet build -c Release stubs/UpdateServer
 data=$(mktemp -d)
 port=$((20000 + RANDOM % 20000))
-dbs=()
-for year in 1617 1920 2425 2526; do dbs+=(--db "Test$year=src/Database/Accounts.sql"); done
+dbs=(--db Remote=stubs/SqlServer/Remote.sql)
+for year in 1617 1819 1920 2425 2526; do dbs+=(--db "Test$year=src/Database/Accounts.sql"); done
 dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port $port --data "$data" --login sa:Test-Pass1 "${dbs[@]}" > "$data/server.log" 2>&1 &
 server=$!
 mkdir "$data/updates"
