@@ -629,7 +629,7 @@ namespace ZalreNor
      /// Returns true on success. On failure it logs the error and returns false instead of
      /// throwing.
      /// </summary>
-     private bool Backup_Database(string backUpFile)
+     internal bool Backup_Database(string backUpFile)
         {
             try
             {
