@@ -116,6 +116,7 @@ namespace ZalreNor
             this.Chkpgno.TabIndex = 74;
             this.Chkpgno.Text = "Page X of Y";
             this.Chkpgno.UseVisualStyleBackColor = true;
+            this.Chkpgno.CheckedChanged += new System.EventHandler(this.Chkpgno_CheckedChanged);
             // 
             // lbl_shop
             // 
@@ -314,6 +315,7 @@ namespace ZalreNor
             this.Controls.Add(this.Dt_to);
             this.Controls.Add(this.dt_frm);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Frm_BankBook";

@@ -139,6 +139,7 @@ namespace ZalreNor
             this.Chkpgno.TabIndex = 93;
             this.Chkpgno.Text = "Page X of Y";
             this.Chkpgno.UseVisualStyleBackColor = true;
+            this.Chkpgno.CheckedChanged += new System.EventHandler(this.Chkpgno_CheckedChanged);
             // 
             // lbl_shop
             // 
@@ -349,6 +350,7 @@ namespace ZalreNor
             this.Controls.Add(this.Dt_to);
             this.Controls.Add(this.dt_frm);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Frm_JounralBook";

@@ -286,7 +286,7 @@ namespace ZalreNor
 
             twr.Close();
             Frm_Preview ss = new Frm_Preview();
-            ss.Text = "BANK Book";
+            ss.Text = "Journal Book";
             // The preview reads back the file just written, so the writer must be closed before
             // this call.
             ss.txtrtf.LoadFile(ttname, RichTextBoxStreamType.PlainText);

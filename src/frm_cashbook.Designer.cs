@@ -275,6 +275,7 @@ namespace ZalreNor
             this.Controls.Add(this.chk_inst);
             this.Controls.Add(this.lbl_inst);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "frm_cashbook";

@@ -332,7 +332,7 @@ namespace ZalreNor
             txt.WriteLine("");
             txt.Close();
             Frm_Preview frm = new Frm_Preview();
-            frm.Text = "Day Book";
+            frm.Text = "Cash Book";
             frm.txtrtf.LoadFile(filename, RichTextBoxStreamType.PlainText);
             frm.MdiParent = this.MdiParent;
             frm.Activate();

@@ -264,6 +264,7 @@ namespace ZalreNor
             this.Controls.Add(this.lbl_inst);
             this.Font = new System.Drawing.Font("Courier New", 12F);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.KeyPreview = true;
             this.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
