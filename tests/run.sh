@@ -8,7 +8,7 @@ dotnet build -c Release stubs/SqlServer
 data=$(mktemp -d)
 port=$((20000 + RANDOM % 20000))
 dbs=()
-for year in 2425 2526; do dbs+=(--db "Test$year=src/Database/Accounts.sql"); done
+for year in 2425 2526 2324; do dbs+=(--db "Test$year=src/Database/Accounts.sql"); done
 dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port $port --data "$data" --login sa:Test-Pass1 "${dbs[@]}" > "$data/server.log" 2>&1 &
 server=$!
 trap 'kill $server; rm -rf "$data"' EXIT
