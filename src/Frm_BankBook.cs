@@ -148,6 +148,7 @@ namespace ZalreNor
 
         private void Toggle(CheckedListBox clb)
         {
+            if (clb.SelectedIndex < 0) return;
             clb.SetItemChecked(clb.SelectedIndex, !clb.GetItemChecked(clb.SelectedIndex));
         }
         private void Chkpgno_CheckedChanged(object sender, EventArgs e)

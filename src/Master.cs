@@ -635,9 +635,8 @@ namespace ZalreNor
             {
                 this.Cursor = Cursors.WaitCursor;
                 // The file name is the two-digit years of StartDate and Enddate, an underscore,
-                // then a timestamp and ".bak". The "hh" in the timestamp is the 12-hour clock, so
-                // a morning and an evening run in the same minute would produce the same name.
-                backUpFile = backUpFile + "\\" + General.StartDate.ToString("yy") + General.Enddate.ToString("yy") + "_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".bak";
+                // then a 24-hour timestamp and ".bak".
+                backUpFile = backUpFile + "\\" + General.StartDate.ToString("yy") + General.Enddate.ToString("yy") + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".bak";
                 NortenixConnection.GetConnect();
                 // A database name cannot be passed as a parameter, so it is placed in a bracketed
                 // identifier. Any "]" in the name is doubled to keep the identifier closed. The

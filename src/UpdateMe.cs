@@ -7,7 +7,8 @@ namespace ZalreNor
 {
     /// <summary>
     /// Manual update: reads the update list (line 1 the offered version, the lines after it the
-    /// files of the update) and, when the user asks, fetches each file into the program's folder.
+    /// files of the update) and, when it is newer and the user asks, fetches each file into the
+    /// program's folder.
     /// </summary>
     public partial class UpdateMe : Form
     {
@@ -30,6 +31,12 @@ namespace ZalreNor
                 return;
             }
             lbl_offered.Text = "Available Version : " + Allupdates[1];
+            // Update is offered only for a version above the installed one, compared as frmSplash does.
+            Version ver = Assembly.GetExecutingAssembly().GetName().Version;
+            string str_ver = ver.Major.ToString() + "." + ver.Minor.ToString() + ver.Build.ToString() + ver.Revision.ToString();
+            bt_update.Enabled = decimal.Parse(Allupdates[1]) > decimal.Parse(str_ver);
+            if (!bt_update.Enabled)
+                lbl_status.Text = "No newer version available";
             webdata.bytesDownloaded += webdata_bytesDownloaded;
         }
 

@@ -61,10 +61,10 @@ namespace ZalreNor
 
             // The new year starts one year after General.StartDate and ends the day before the
             // following anniversary. For example, a start of 1 Apr 2023 gives 1 Apr 2024 to 31 Mar
-            // 2025, so the name ends in "2425".
+            // 2025, so the name is "Account2425", as Login opens a local database.
             dt = General.StartDate.AddYears(1);
             dtend = dt.AddYears(1).AddDays(-1);
-            string newdb = General.Dbn + dt.ToString("yy") + dtend.ToString("yy");
+            string newdb = "Account" + dt.ToString("yy") + dtend.ToString("yy");
 
             txt_cur.Text = "Setting parameters";
             txt_action.Text += Environment.NewLine + "Setting parameters";
@@ -101,10 +101,10 @@ namespace ZalreNor
                         Directory.CreateDirectory(backuploc);
                     }
                     vbaryear.Value = 16;
-                    General.WriteLog("Create a Copy of existing to " + backuploc + "\\" + General.Dbname + "_" + DateTime.Now.ToString("yyMMddhhmmss"), true);
-                    // The backup name carries a timestamp from "yyMMddhhmmss", where hh is the
-                    // 12-hour clock. The last argument overwrites a backup of the same name.
-                    File.Copy(General.AppDBPath + "\\" + newdb + ".mdf", backuploc + "\\" + General.Dbname + "_" + DateTime.Now.ToString("yyMMddhhmmss"), true);
+                    General.WriteLog("Create a Copy of existing to " + backuploc + "\\" + General.Dbname + "_" + DateTime.Now.ToString("yyMMddHHmmss"), true);
+                    // The backup name carries a timestamp from "yyMMddHHmmss". The last argument
+                    // overwrites a backup of the same name.
+                    File.Copy(General.AppDBPath + "\\" + newdb + ".mdf", backuploc + "\\" + General.Dbname + "_" + DateTime.Now.ToString("yyMMddHHmmss"), true);
                     txt_cur.Text = "Backup Complete";
                     txt_action.Text += Environment.NewLine + "Backup Complete";
                     vbaryear.Value = 20;

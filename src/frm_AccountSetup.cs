@@ -6,7 +6,7 @@ namespace ZalreNor
 {
     /// <summary>
     /// Ledger setup: the ledgers an institution uses, ticked in the list; saving replaces the
-    /// institution's links with the ticked ledgers.
+    /// institution's links with the ticked ledgers and the ledgers its entries or openings use.
     /// </summary>
     public partial class frm_AccountSetup : Form
     {
@@ -67,6 +67,8 @@ namespace ZalreNor
                     dt.Rows.Add(dr["LedgerId"]);
                 }
                 acc.UpdateAccountSetup(dt, cmb_inst.SelectedValue.ToString());
+                acc.ResetAccountSetup(cmb_inst.SelectedValue.ToString(), false);
+                cmb_inst_SelectedIndexChanged(sender, e);
                 General.WriteLog("Ledger setup saved " + cmb_inst.Text, true);
                 MessageBox.Show("Saved");
             }

@@ -143,6 +143,7 @@ namespace ZalreNor
         }
         private void Toggle(CheckedListBox clb)
         {
+            if (clb.SelectedIndex < 0) return;
             clb.SetItemChecked(clb.SelectedIndex, !clb.GetItemChecked(clb.SelectedIndex));
         }
 

@@ -189,6 +189,7 @@ namespace ZalreNor
         private void Toggle(CheckedListBox clb)
         {
             var index = clb.SelectedIndex;
+            if (index < 0) return;
             clb.SetItemChecked(index, !clb.GetItemChecked(index));
         }
 

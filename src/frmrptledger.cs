@@ -239,6 +239,7 @@ namespace ZalreNor
 
 		void Toggle(CheckedListBox clb)
 		{
+			if (clb.SelectedIndex < 0) return;
 			clb.SetItemChecked(clb.SelectedIndex, !clb.GetItemChecked(clb.SelectedIndex));
 		}
         #endregion

@@ -224,5 +224,26 @@ namespace ZalreNor.Tests
                 Assert.Contains(dgv.Rows.Cast<DataGridViewRow>(), r => r.Cells["InstName"].Value.ToString() == "Setup Test A");
             }
         }
+
+        [Fact]
+        public void LedgerSetupKeepsTheLedgersThatEntriesUse()
+        {
+            string a = NewInst("Setup Test C");
+            acc.UpdateLedger("Tau1", "0", "Tau Fund", "0", acc.EmptyLedgerOpening());
+            DataTable j = acc.EmptyJournal();
+            j.Rows.Add(0, new DateTime(2021, 6, 1), a, acc.GetLedgerSearch("Tau Fund").Rows[0]["LedgerId"], 1, 100m, "used", 1, 1, DateTime.Now, "");
+            acc.UpdateJournal(j);
+            using (Master m = ui.Start(new DateTime(2021, 6, 1)))
+            {
+                frm_AccountSetup f = ui.Open<frm_AccountSetup>(m, "accountSetupToolStripMenuItem");
+                UI.Get<ComboBox>(f, "cmb_inst").SelectedValue = Convert.ToInt32(a);
+                CheckedListBox chk = UI.Get<CheckedListBox>(f, "chk_ledger");
+                for (int i = 0; i < chk.Items.Count; i++)
+                    chk.SetItemChecked(i, false);
+                ui.Run(x => false, UI.Get<Button>(f, "bt_save").PerformClick);
+                Assert.Equal(new[] { "CASH A/C", "Tau Fund" }, chk.CheckedItems.Cast<DataRowView>().Select(r => r["LedgerName"].ToString()).OrderBy(n => n));
+                Assert.Single(acc.GetledgerInst(a).Select("LedgerName = 'Tau Fund'"));
+            }
+        }
     }
 }

@@ -317,5 +317,22 @@ namespace ZalreNor.Tests
             Row(d, "Table1", 2, "JouID OthLedger RecAmount PayAmount", "5|SALARY||800.0000");
             Assert.Equal(4000m, d.Tables[0].Compute("sum(RecAmount)", "LedgerId=2"));
         }
+
+        [Fact]
+        public void AClickBelowTheInstitutionsTicksNothing()
+        {
+            LogIn();
+            UI ui = new UI();
+            using (Master m = ui.Start(new DateTime(2023, 6, 1)))
+                foreach (string item in new[] { "Daybook", "cashbookmnu", "bankbookmnu", "incomeToolStripMenuItem", "financialStatementMenu", "ledgerPrintToolStripMenuItem" })
+                {
+                    Form f = ui.Open<Form>(m, item);
+                    CheckedListBox list = Field<CheckedListBox>(f, "chk_inst");
+                    int ticked = list.CheckedItems.Count;
+                    typeof(Control).GetMethod("OnMouseClick", Any).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, list.Height - 3, 0) });
+                    Assert.Equal(ticked, list.CheckedItems.Count);
+                    f.Close();
+                }
+        }
     }
 }

@@ -15,11 +15,7 @@ namespace ZalreNor.Tests
     {
         static Master Start(UI ui)
         {
-            Server.Configure();
-            Server.LogIn(ui, new DateTime(2020, 6, 1), "admin");
-            Master m = new Master();
-            ui.Run(f => { if (f is Login) f.Close(); return f is Login; }, () => m.Show());
-            return m;
+            return ui.Start(new DateTime(2020, 6, 1));
         }
 
         static void Click(Master m, string item)

@@ -41,6 +41,25 @@ namespace ZalreNor.Tests
             finally { t.Stop(); t.Dispose(); }
         }
 
+        /// <summary>
+        /// Logs in to the year of the date and shows the main window, closing the Login it opens.
+        /// </summary>
+        public Master Start(DateTime date)
+        {
+            Server.Configure();
+            Server.LogIn(this, date, "admin");
+            Master m = new Master();
+            Run(f => { if (f is Login) f.Close(); return f is Login; }, () => m.Show());
+            return m;
+        }
+
+        /// <summary>Clicks the main window's menu item and gives the child form it opened.</summary>
+        public T Open<T>(Master m, string item) where T : Form
+        {
+            Run(f => false, Get<ToolStripMenuItem>(m, item).PerformClick);
+            return m.MdiChildren.OfType<T>().Single();
+        }
+
         public static T Get<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);

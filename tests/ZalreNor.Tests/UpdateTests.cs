@@ -43,6 +43,15 @@ namespace ZalreNor.Tests
         }
 
         [Fact]
+        public void ManualUpdateIsNotOfferedForTheInstalledVersion()
+        {
+            File.WriteAllLines(Path.Combine(folder, "Nortenix.txt"), new[] { "ZalreNor", "1.0", "upd-a.txt" });
+            UI ui = new UI();
+            using (Master m = ui.Start(new DateTime(2020, 6, 1)))
+                Assert.False(UI.Get<Button>(ui.Open<UpdateMe>(m, "manualUpdateToolStripMenuItem"), "bt_update").Enabled);
+        }
+
+        [Fact]
         public void ManualUpdateFetchesTheListedFiles()
         {
             File.WriteAllLines(Path.Combine(folder, "Nortenix.txt"), new[] { "ZalreNor", "9.9", "upd-a.txt" });
