@@ -189,8 +189,8 @@ IF @led > 0
 GO
 -- Seed rows. SubGroup 1 capital assets, 2 bank, 4 fixed deposits, 5 cash (out of income and
 -- expense), 14 in the financial position; ledgers of other heads have no sub group.
-INSERT INTO SubGroup VALUES(1, 'CAPITAL ASSETS'), (2, 'BANK ACCOUNTS'), (3, 'INCOME'), (4, 'FIXED DEPOSITS'),
-  (5, 'CASH'), (6, 'EXPENDITURE'), (14, 'LOANS AND ADVANCES')
+INSERT INTO SubGroup VALUES(1, 'CAPITAL ASSETS'), (2, 'BANK ACCOUNTS'), (4, 'FIXED DEPOSITS'), (5, 'CASH'),
+  (14, 'LOANS AND ADVANCES')
 INSERT INTO LedgerHead VALUES(1, 'CA1', 'CASH A/C', 5)
 INSERT INTO AppUPdate VALUES('2018-04-07')
 INSERT INTO LoginUsers VALUES(1, 'Admn', '/wz/D0E4Usq2BpjF4xqpdw==')

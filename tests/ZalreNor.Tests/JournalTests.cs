@@ -7,15 +7,20 @@ using Xunit;
 
 namespace ZalreNor.Tests
 {
-    public class JournalTests
+    public class JournalTests : IDisposable
     {
         AccountsGen acc = new AccountsGen();
         UI ui = new UI();
+        Master m;
 
         public JournalTests()
         {
-            Server.Configure();
-            Server.LogIn(ui, new DateTime(2022, 6, 1), "admin");
+            m = ui.Start(new DateTime(2022, 6, 1));
+        }
+
+        public void Dispose()
+        {
+            m.Dispose();
         }
 
         /// <summary>
@@ -27,7 +32,7 @@ namespace ZalreNor.Tests
             dt.Rows.Add(0, name);
             acc.UpdateInst(dt);
             string inst = acc.GetInstList().Compute("max(InstID)", "").ToString();
-            acc.UpdateLedger(acc.GetLedgercode(name), "0", name, "3", acc.EmptyLedgerOpening());
+            acc.UpdateLedger(acc.GetLedgercode(name), "0", name, "0", acc.EmptyLedgerOpening());
             ledger = Convert.ToInt32(acc.CheckLedgerHead("0", name));
             DataTable ids = acc.EmptyIdVal();
             ids.Rows.Add(ledger);
@@ -49,8 +54,7 @@ namespace ZalreNor.Tests
 
         frm_Journal Open(string inst, int debit, int credit, string amount)
         {
-            frm_Journal f = new frm_Journal();
-            ui.Run(x => false, () => f.Show());
+            frm_Journal f = ui.Open<frm_Journal>(m, "jOurnalEntryToolStripMenuItem");
             UI.Get<DateTimePicker>(f, "dt_date").Value = new DateTime(2022, 6, 1);
             UI.Get<ComboBox>(f, "cmb_inst").SelectedValue = Convert.ToInt32(inst);
             UI.Get<ComboBox>(f, "cmb_debit").SelectedValue = debit;
@@ -64,32 +68,30 @@ namespace ZalreNor.Tests
         {
             int fees;
             string inst = NewInst("Entry School", out fees);
-            using (frm_Journal f = Open(inst, 1, fees, "250"))
-            {
-                string no = UI.Get<TextBox>(f, "txt_jouid").Text;
-                UI.Get<TextBox>(f, "txt_narration").Text = "Admission";
-                Click(f, "bt_save");
-                Assert.Equal("Saved as entry no. " + no, ui.Messages.Last());
-                Assert.Equal("Cash Balance : 250.00", UI.Get<Label>(f, "lbl_balance").Text);
-                Assert.Contains(UI.Get<DataGridView>(f, "dgv_day").Rows.Cast<DataGridViewRow>(), r => r.Cells["JouID"].Value.ToString() == no);
+            frm_Journal f = Open(inst, 1, fees, "250");
+            string no = UI.Get<TextBox>(f, "txt_jouid").Text;
+            UI.Get<TextBox>(f, "txt_narration").Text = "Admission";
+            Click(f, "bt_save");
+            Assert.Equal("Saved as entry no. " + no, ui.Messages.Last());
+            Assert.Equal("Cash Balance : 250.00", UI.Get<Label>(f, "lbl_balance").Text);
+            Assert.Contains(UI.Get<DataGridView>(f, "dgv_day").Rows.Cast<DataGridViewRow>(), r => r.Cells["JouID"].Value.ToString() == no);
 
-                UI.Get<TextBox>(f, "txt_jouid").Text = no;
-                Click(f, "bt_find");
-                Assert.Equal(fees, UI.Get<ComboBox>(f, "cmb_credit").SelectedValue);
-                Assert.Equal("Admission", UI.Get<TextBox>(f, "txt_narration").Text);
-                UI.Get<TextBox>(f, "txt_amount").Text = "300";
-                Click(f, "bt_save");
-                Assert.Equal(300m, acc.GetJournal(no, 0).Rows[0]["Amount"]);
+            UI.Get<TextBox>(f, "txt_jouid").Text = no;
+            Click(f, "bt_find");
+            Assert.Equal(fees, UI.Get<ComboBox>(f, "cmb_credit").SelectedValue);
+            Assert.Equal("Admission", UI.Get<TextBox>(f, "txt_narration").Text);
+            UI.Get<TextBox>(f, "txt_amount").Text = "300";
+            Click(f, "bt_save");
+            Assert.Equal(300m, acc.GetJournal(no, 0).Rows[0]["Amount"]);
 
-                UI.Get<TextBox>(f, "txt_jouid").Text = no;
-                Click(f, "bt_find");
-                Click(f, "bt_delete");
-                Assert.Equal("Entry no. " + no + " deleted", ui.Messages.Last());
-                Assert.Equal(0, acc.GetJournal(no, 0).Rows.Count);
-                SqlCommand c = new SqlCommand("select Amount from JouDelete where JouiD = @id and Narration = 'Admission'", NortenixConnection.SqlCon);
-                c.Parameters.AddWithValue("@id", no);
-                Assert.Equal(300m, c.ExecuteScalar());
-            }
+            UI.Get<TextBox>(f, "txt_jouid").Text = no;
+            Click(f, "bt_find");
+            Click(f, "bt_delete");
+            Assert.Equal("Entry no. " + no + " deleted", ui.Messages.Last());
+            Assert.Equal(0, acc.GetJournal(no, 0).Rows.Count);
+            SqlCommand c = new SqlCommand("select Amount from JouDelete where JouiD = @id and Narration = 'Admission'", NortenixConnection.SqlCon);
+            c.Parameters.AddWithValue("@id", no);
+            Assert.Equal(300m, c.ExecuteScalar());
         }
 
         [Fact]
@@ -98,24 +100,22 @@ namespace ZalreNor.Tests
             int fees;
             string inst = NewInst("Refusal School", out fees);
             string next = acc.GetJouId();
-            using (frm_Journal f = Open("0", 1, fees, "100"))
-            {
-                Click(f, "bt_save");
-                UI.Get<ComboBox>(f, "cmb_inst").SelectedValue = Convert.ToInt32(inst);
-                UI.Get<TextBox>(f, "txt_amount").Text = "100";
-                Click(f, "bt_save");
-                UI.Get<ComboBox>(f, "cmb_credit").SelectedValue = fees;
-                UI.Get<TextBox>(f, "txt_amount").Text = "abc";
-                Click(f, "bt_save");
-                UI.Get<TextBox>(f, "txt_amount").Text = "0";
-                Click(f, "bt_save");
-                UI.Get<DateTimePicker>(f, "dt_date").Value = new DateTime(2023, 4, 1);
-                UI.Get<TextBox>(f, "txt_amount").Text = "100";
-                Click(f, "bt_save");
-                UI.Get<TextBox>(f, "txt_jouid").Text = "999";
-                Click(f, "bt_find");
-                Click(f, "bt_delete");
-            }
+            frm_Journal f = Open("0", 1, fees, "100");
+            Click(f, "bt_save");
+            UI.Get<ComboBox>(f, "cmb_inst").SelectedValue = Convert.ToInt32(inst);
+            UI.Get<TextBox>(f, "txt_amount").Text = "100";
+            Click(f, "bt_save");
+            UI.Get<ComboBox>(f, "cmb_credit").SelectedValue = fees;
+            UI.Get<TextBox>(f, "txt_amount").Text = "abc";
+            Click(f, "bt_save");
+            UI.Get<TextBox>(f, "txt_amount").Text = "0";
+            Click(f, "bt_save");
+            UI.Get<DateTimePicker>(f, "dt_date").Value = new DateTime(2023, 4, 1);
+            UI.Get<TextBox>(f, "txt_amount").Text = "100";
+            Click(f, "bt_save");
+            UI.Get<TextBox>(f, "txt_jouid").Text = "999";
+            Click(f, "bt_find");
+            Click(f, "bt_delete");
             Assert.Equal(new[] { "Select the institution", "Debit and credit ledgers must differ", "Enter an amount above zero",
                 "Enter an amount above zero", "Enter a date within the financial year", "No entry with this number",
                 "Find the entry to delete first" }, ui.Messages);

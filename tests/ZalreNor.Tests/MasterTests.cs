@@ -11,28 +11,34 @@ namespace ZalreNor.Tests
     /// Master ▸ Institution, Master ▸ Ledger, Tools ▸ Ledger Setup and Report ▸ Ledger List
     /// (Institution Wise), in the year 2021-22.
     /// </summary>
-    public class MasterTests
+    public class MasterTests : IDisposable
     {
         UI ui = new UI();
         AccountsGen acc = new AccountsGen();
+        Master m;
 
         public MasterTests()
         {
-            Server.Configure();
-            Server.LogIn(ui, new DateTime(2021, 6, 1), "admin");
+            m = ui.Start(new DateTime(2021, 6, 1));
             Assert.Equal("Test2122", General.Dbname);
         }
 
-        void Do(Form f, string handler, EventArgs e = null)
+        public void Dispose()
         {
-            ui.Run(x => false, () => f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, e ?? EventArgs.Empty }));
+            m.Dispose();
         }
 
+        void Click(Form f, string button)
+        {
+            ui.Run(x => false, UI.Get<Button>(f, button).PerformClick);
+        }
+
+        /// <summary>Double-clicks the grid row whose column holds the value.</summary>
         void Open(Form f, string grid, string column, string value)
         {
             DataGridView dgv = UI.Get<DataGridView>(f, grid);
             int row = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value).Index;
-            Do(f, grid + "_CellDoubleClick", new DataGridViewCellEventArgs(0, row));
+            ui.Run(x => false, () => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dgv, new object[] { new DataGridViewCellEventArgs(0, row) }));
         }
 
         string NewInst(string name)
@@ -46,104 +52,95 @@ namespace ZalreNor.Tests
         [Fact]
         public void InstitutionIsAddedEditedAndDeletedWithAnEmptyNameRefused()
         {
-            using (frm_Institution f = new frm_Institution())
-            {
-                f.Show();
-                Do(f, "bt_save_Click");
-                Assert.Equal("Enter the institution name", ui.Messages.Last());
+            frm_Institution f = ui.Open<frm_Institution>(m, "toolins");
+            Click(f, "bt_save");
+            Assert.Equal("Enter the institution name", ui.Messages.Last());
 
-                UI.Get<TextBox>(f, "txt_name").Text = "Hill View School";
-                UI.Get<TextBox>(f, "txt_place").Text = "Munnar";
-                UI.Get<TextBox>(f, "txt_email").Text = "hv@school.example";
-                Do(f, "bt_save_Click");
-                DataRow inst = acc.GetInstituteList().Select("InstName like 'Hill View School(*'")[0];
-                string id = inst["InstID"].ToString();
-                Assert.Equal("hv@school.example", inst["Email"]);
-                Assert.Equal("", UI.Get<TextBox>(f, "txt_name").Text);
+            UI.Get<TextBox>(f, "txt_name").Text = "Hill View School";
+            UI.Get<TextBox>(f, "txt_place").Text = "Munnar";
+            UI.Get<TextBox>(f, "txt_email").Text = "hv@school.example";
+            Click(f, "bt_save");
+            DataRow inst = acc.GetInstituteList().Select("InstName like 'Hill View School(*'")[0];
+            string id = inst["InstID"].ToString();
+            Assert.Equal("hv@school.example", inst["Email"]);
+            Assert.Equal("", UI.Get<TextBox>(f, "txt_name").Text);
 
-                Open(f, "dgv_inst", "InstID", id);
-                Assert.Equal("Hill View School", UI.Get<TextBox>(f, "txt_name").Text);
-                Assert.Equal("Munnar", UI.Get<TextBox>(f, "txt_place").Text);
-                UI.Get<TextBox>(f, "txt_place").Text = "Devikulam";
-                Do(f, "bt_save_Click");
-                DataRow[] edited = acc.GetInstituteList().Select("InstID = " + id);
-                Assert.Equal("Hill View School(" + id + ")", edited[0]["InstName"]);
-                Assert.Equal("Devikulam", edited[0]["Place"]);
-                Assert.Equal("hv@school.example", edited[0]["Email"]);
+            Open(f, "dgv_inst", "InstID", id);
+            Assert.Equal("Hill View School", UI.Get<TextBox>(f, "txt_name").Text);
+            Assert.Equal("Munnar", UI.Get<TextBox>(f, "txt_place").Text);
+            UI.Get<TextBox>(f, "txt_place").Text = "Devikulam";
+            Click(f, "bt_save");
+            DataRow[] edited = acc.GetInstituteList().Select("InstID = " + id);
+            Assert.Equal("Hill View School(" + id + ")", edited[0]["InstName"]);
+            Assert.Equal("Devikulam", edited[0]["Place"]);
+            Assert.Equal("hv@school.example", edited[0]["Email"]);
 
-                Open(f, "dgv_inst", "InstID", id);
-                Do(f, "bt_delete_Click");
-                Assert.Empty(acc.GetInstituteList().Select("InstID = " + id));
-                Assert.Equal(((DataTable)UI.Get<DataGridView>(f, "dgv_inst").DataSource).Rows.Count, acc.GetInstituteList().Rows.Count);
-            }
+            Open(f, "dgv_inst", "InstID", id);
+            Click(f, "bt_delete");
+            Assert.Empty(acc.GetInstituteList().Select("InstID = " + id));
+            Assert.Equal(((DataTable)UI.Get<DataGridView>(f, "dgv_inst").DataSource).Rows.Count, acc.GetInstituteList().Rows.Count);
         }
 
         [Fact]
         public void LedgerIsAddedWithItsCodeAndOpeningsThenEditedAndDeleted()
         {
             string a = NewInst("Ledger Test A"), b = NewInst("Ledger Test B");
-            using (frm_ledger f = new frm_ledger())
-            {
-                f.Show();
-                UI.Get<TextBox>(f, "txt_name").Text = "Zeta Bank";
-                ComboBox sub = UI.Get<ComboBox>(f, "cmb_subgroup");
-                sub.SelectedValue = (short)2;
-                DataTable op = (DataTable)UI.Get<DataGridView>(f, "dgv_opening").DataSource;
-                DataRow opa = op.Select("InstId = " + a)[0];
-                opa["OpAmt"] = 2500m;
-                opa["OpType"] = "C";
-                Do(f, "bt_save_Click");
+            frm_ledger f = ui.Open<frm_ledger>(m, "toolledg");
+            UI.Get<TextBox>(f, "txt_name").Text = "Zeta Bank";
+            ComboBox sub = UI.Get<ComboBox>(f, "cmb_subgroup");
+            sub.SelectedValue = (short)2;
+            DataTable op = (DataTable)UI.Get<DataGridView>(f, "dgv_opening").DataSource;
+            DataRow opa = op.Select("InstId = " + a)[0];
+            opa["OpAmt"] = 2500m;
+            opa["OpType"] = "C";
+            Click(f, "bt_save");
 
-                UI.Get<TextBox>(f, "txt_search").Text = "zeta";
-                DataGridView list = UI.Get<DataGridView>(f, "dgv_ledger");
-                Assert.Equal(1, list.Rows.Count);
-                Assert.Equal("BANK ACCOUNTS", list.Rows[0].Cells["GrpName"].Value);
-                Open(f, "dgv_ledger", "LedgerName", "Zeta Bank");
-                Assert.Equal("Zet1", UI.Get<TextBox>(f, "txt_code").Text);
-                op = (DataTable)UI.Get<DataGridView>(f, "dgv_opening").DataSource;
-                Assert.Equal(2500m, op.Select("InstId = " + a)[0]["OpAmt"]);
-                Assert.Equal("C", op.Select("InstId = " + a)[0]["OpType"]);
-                Assert.Equal(0m, op.Select("InstId = " + b)[0]["OpAmt"]);
-                Assert.Single(acc.GetledgerInst(a).Select("LedgerName = 'Zeta Bank'"));
-                Assert.Empty(acc.GetledgerInst(b).Select("LedgerName = 'Zeta Bank'"));
+            UI.Get<TextBox>(f, "txt_search").Text = "zeta";
+            DataGridView list = UI.Get<DataGridView>(f, "dgv_ledger");
+            Assert.Equal(1, list.Rows.Count);
+            Assert.Equal("BANK ACCOUNTS", list.Rows[0].Cells["GrpName"].Value);
+            Open(f, "dgv_ledger", "LedgerName", "Zeta Bank");
+            Assert.Equal("Zet1", UI.Get<TextBox>(f, "txt_code").Text);
+            op = (DataTable)UI.Get<DataGridView>(f, "dgv_opening").DataSource;
+            Assert.Equal(2500m, op.Select("InstId = " + a)[0]["OpAmt"]);
+            Assert.Equal("C", op.Select("InstId = " + a)[0]["OpType"]);
+            Assert.Equal(0m, op.Select("InstId = " + b)[0]["OpAmt"]);
+            Assert.Single(acc.GetledgerInst(a).Select("LedgerName = 'Zeta Bank'"));
+            Assert.Empty(acc.GetledgerInst(b).Select("LedgerName = 'Zeta Bank'"));
 
-                // An edit keeps the code; the opening elsewhere refuses the delete until cleared.
-                UI.Get<TextBox>(f, "txt_name").Text = "Zeta Bank SB";
-                Do(f, "bt_save_Click");
-                Open(f, "dgv_ledger", "LedgerName", "Zeta Bank SB");
-                Assert.Equal("Zet1", UI.Get<TextBox>(f, "txt_code").Text);
-                Do(f, "bt_delete_Click");
-                Assert.StartsWith("Ledger has journal entries or opening balances", ui.Messages.Last());
-                ((DataTable)UI.Get<DataGridView>(f, "dgv_opening").DataSource).Select("InstId = " + a)[0]["OpAmt"] = 0m;
-                Do(f, "bt_save_Click");
-                Open(f, "dgv_ledger", "LedgerName", "Zeta Bank SB");
-                Do(f, "bt_delete_Click");
-                Assert.Equal(0, list.Rows.Count);
-                Assert.Empty(acc.GetLedgerSearch("Zet").Rows);
-            }
+            // An edit keeps the code; the opening elsewhere refuses the delete until cleared.
+            UI.Get<TextBox>(f, "txt_name").Text = "Zeta Bank SB";
+            Click(f, "bt_save");
+            Open(f, "dgv_ledger", "LedgerName", "Zeta Bank SB");
+            Assert.Equal("Zet1", UI.Get<TextBox>(f, "txt_code").Text);
+            Click(f, "bt_delete");
+            Assert.StartsWith("Ledger has journal entries or opening balances", ui.Messages.Last());
+            ((DataTable)UI.Get<DataGridView>(f, "dgv_opening").DataSource).Select("InstId = " + a)[0]["OpAmt"] = 0m;
+            Click(f, "bt_save");
+            Open(f, "dgv_ledger", "LedgerName", "Zeta Bank SB");
+            Click(f, "bt_delete");
+            Assert.Equal(0, list.Rows.Count);
+            Assert.Empty(acc.GetLedgerSearch("Zet").Rows);
         }
 
         [Fact]
         public void LedgerNameOfAnotherLedgerIsRefusedButItsOwnIsKept()
         {
-            using (frm_ledger f = new frm_ledger())
-            {
-                f.Show();
-                UI.Get<TextBox>(f, "txt_name").Text = "Omega Fund";
-                Do(f, "bt_save_Click");
-                UI.Get<TextBox>(f, "txt_name").Text = "OMEGA FUND ";
-                Do(f, "bt_save_Click");
-                Assert.Equal("A ledger with this name already exists", ui.Messages.Last());
-                Assert.Single(acc.GetLedgerSearch("Omega").Rows);
+            frm_ledger f = ui.Open<frm_ledger>(m, "toolledg");
+            UI.Get<TextBox>(f, "txt_name").Text = "Omega Fund";
+            Click(f, "bt_save");
+            UI.Get<TextBox>(f, "txt_name").Text = "OMEGA FUND ";
+            Click(f, "bt_save");
+            Assert.Equal("A ledger with this name already exists", ui.Messages.Last());
+            Assert.Single(acc.GetLedgerSearch("Omega").Rows);
 
-                Open(f, "dgv_ledger", "LedgerName", "Omega Fund");
-                int before = ui.Messages.Count;
-                Do(f, "bt_save_Click");
-                Assert.Equal(before, ui.Messages.Count);
-                UI.Get<TextBox>(f, "txt_name").Text = "";
-                Do(f, "bt_save_Click");
-                Assert.Equal("Enter the ledger name", ui.Messages.Last());
-            }
+            Open(f, "dgv_ledger", "LedgerName", "Omega Fund");
+            int before = ui.Messages.Count;
+            Click(f, "bt_save");
+            Assert.Equal(before, ui.Messages.Count);
+            UI.Get<TextBox>(f, "txt_name").Text = "";
+            Click(f, "bt_save");
+            Assert.Equal("Enter the ledger name", ui.Messages.Last());
         }
 
         [Fact]
@@ -164,22 +161,20 @@ namespace ZalreNor.Tests
         public void CashLedgerKeepsItsCodeAndNameAndSubGroupAndCannotBeDeleted()
         {
             string a = NewInst("Cash Test");
-            using (frm_ledger f = new frm_ledger())
             {
-                f.Show();
+                frm_ledger f = ui.Open<frm_ledger>(m, "toolledg");
                 Open(f, "dgv_ledger", "LedgerId", "1");
                 UI.Get<TextBox>(f, "txt_name").Text = "Petty Cash";
                 ((DataTable)UI.Get<DataGridView>(f, "dgv_opening").DataSource).Select("InstId = " + a)[0]["OpAmt"] = 700m;
-                Do(f, "bt_save_Click");
+                Click(f, "bt_save");
                 Open(f, "dgv_ledger", "LedgerId", "1");
-                Do(f, "bt_delete_Click");
+                Click(f, "bt_delete");
                 Assert.Equal("Cash Account !!! can't Delete !!", ui.Messages.Last());
             }
-            using (frm_Institution f = new frm_Institution())
             {
-                f.Show();
+                frm_Institution f = ui.Open<frm_Institution>(m, "toolins");
                 Open(f, "dgv_inst", "InstID", a);
-                Do(f, "bt_delete_Click");
+                Click(f, "bt_delete");
                 Assert.StartsWith("Institution has journal entries or opening balances", ui.Messages.Last());
             }
             DataRow cash = acc.GetLedgerDetList("1").Rows[0];
@@ -195,24 +190,22 @@ namespace ZalreNor.Tests
             string a = NewInst("Setup Test A"), b = NewInst("Setup Test B");
             DataTable none = acc.EmptyLedgerOpening();
             acc.UpdateLedger("Sig1", "0", "Sigma Hall", "0", none);
-            using (frm_AccountSetup f = new frm_AccountSetup())
             {
-                f.Show();
+                frm_AccountSetup f = ui.Open<frm_AccountSetup>(m, "accountSetupToolStripMenuItem");
                 ComboBox inst = UI.Get<ComboBox>(f, "cmb_inst");
                 inst.SelectedValue = Convert.ToInt32(a);
                 CheckedListBox chk = UI.Get<CheckedListBox>(f, "chk_ledger");
                 for (int i = 0; i < chk.Items.Count; i++)
                     chk.SetItemChecked(i, new[] { "CASH A/C", "Sigma Hall" }.Contains(((DataRowView)chk.Items[i])["LedgerName"]));
-                Do(f, "bt_save_Click");
+                Click(f, "bt_save");
                 Assert.Equal("Saved", ui.Messages.Last());
                 inst.SelectedValue = Convert.ToInt32(b);
                 Assert.Equal(0, chk.CheckedItems.Count);
                 inst.SelectedValue = Convert.ToInt32(a);
                 Assert.Equal(2, chk.CheckedItems.Count);
             }
-            using (Frm_ledgerinstlist f = new Frm_ledgerinstlist())
             {
-                f.Show();
+                Frm_ledgerinstlist f = ui.Open<Frm_ledgerinstlist>(m, "institutionLedgerListToolStripMenuItem");
                 ComboBox inst = UI.Get<ComboBox>(f, "cmb_inst");
                 DataGridView dgv = UI.Get<DataGridView>(f, "dgv_ledger");
                 inst.SelectedValue = Convert.ToInt32(a);
@@ -233,17 +226,14 @@ namespace ZalreNor.Tests
             DataTable j = acc.EmptyJournal();
             j.Rows.Add(0, new DateTime(2021, 6, 1), a, acc.GetLedgerSearch("Tau Fund").Rows[0]["LedgerId"], 1, 100m, "used", 1, 1, DateTime.Now, "");
             acc.UpdateJournal(j);
-            using (Master m = ui.Start(new DateTime(2021, 6, 1)))
-            {
-                frm_AccountSetup f = ui.Open<frm_AccountSetup>(m, "accountSetupToolStripMenuItem");
-                UI.Get<ComboBox>(f, "cmb_inst").SelectedValue = Convert.ToInt32(a);
-                CheckedListBox chk = UI.Get<CheckedListBox>(f, "chk_ledger");
-                for (int i = 0; i < chk.Items.Count; i++)
-                    chk.SetItemChecked(i, false);
-                ui.Run(x => false, UI.Get<Button>(f, "bt_save").PerformClick);
-                Assert.Equal(new[] { "CASH A/C", "Tau Fund" }, chk.CheckedItems.Cast<DataRowView>().Select(r => r["LedgerName"].ToString()).OrderBy(n => n));
-                Assert.Single(acc.GetledgerInst(a).Select("LedgerName = 'Tau Fund'"));
-            }
+            frm_AccountSetup f = ui.Open<frm_AccountSetup>(m, "accountSetupToolStripMenuItem");
+            UI.Get<ComboBox>(f, "cmb_inst").SelectedValue = Convert.ToInt32(a);
+            CheckedListBox chk = UI.Get<CheckedListBox>(f, "chk_ledger");
+            for (int i = 0; i < chk.Items.Count; i++)
+                chk.SetItemChecked(i, false);
+            ui.Run(x => false, UI.Get<Button>(f, "bt_save").PerformClick);
+            Assert.Equal(new[] { "CASH A/C", "Tau Fund" }, chk.CheckedItems.Cast<DataRowView>().Select(r => r["LedgerName"].ToString()).OrderBy(n => n));
+            Assert.Single(acc.GetledgerInst(a).Select("LedgerName = 'Tau Fund'"));
         }
     }
 }

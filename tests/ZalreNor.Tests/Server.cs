@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace ZalreNor.Tests
@@ -23,14 +22,15 @@ namespace ZalreNor.Tests
         }
 
         /// <summary>
-        /// Submits the login form for the date, answering the settings form of a first login.
+        /// Fills in the login form for the date and clicks Login, answering the settings form of a first login.
         /// </summary>
         public static Login LogIn(UI ui, DateTime date, string password)
         {
             Login login = new Login();
+            login.Show();
             UI.Get<DateTimePicker>(login, "dt_picker").Value = date;
             UI.Get<TextBox>(login, "txt_password").Text = password;
-            ui.Run(SaveSettings, () => typeof(Login).GetMethod("Submit_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { null, EventArgs.Empty }));
+            ui.Run(SaveSettings, UI.Get<Button>(login, "Submit").PerformClick);
             return login;
         }
 

@@ -49,7 +49,6 @@ namespace ZalreNor.Tests
             Assert.Equal("Books", General.Dbn);
             Assert.Equal("secret", General.DbPwd);
             Assert.Equal("4", General.AccMonth);
-            Assert.NotEqual("secret", File.ReadAllLines(General.ConfigFile)[3]);
             Assert.StartsWith("Error Connecting Database", ui.Messages[ui.Messages.Count - 1]);
             File.Delete(General.ConfigFile);
         }

@@ -28,7 +28,7 @@ namespace ZalreNor.Tests
             Server.LogIn(ui, new DateTime(2018, 6, 1), "admin");
             if (!seeded)
             {
-                new SqlCommand("insert into Institution(InstID, InstName) values(1, 'Town School') insert into LedgerHead values(2, 'FE1', 'FEES', 3), (3, 'SA1', 'SALARY', 6)", NortenixConnection.SqlCon).ExecuteNonQuery();
+                new SqlCommand("insert into Institution(InstID, InstName) values(1, 'Town School') insert into LedgerHead values(2, 'FE1', 'FEES', 0), (3, 'SA1', 'SALARY', 0)", NortenixConnection.SqlCon).ExecuteNonQuery();
                 NortenixConnection.GetRemoteConnect();
                 new SqlCommand("insert into Institute values(7, 'HS', 'High School') insert into Ledger values(71, 7, 'TF', 'Tuition Fee'), (72, 7, 'ST', 'Staff Pay'), (73, 7, 'BK', 'Books') " +
                     "insert into DailyTrans values('2018-06-01', 71, 1, 100), ('2018-06-01', 71, 1, 50.5), ('2018-06-02', 71, 1, 7), ('2018-06-01', 73, 1, 999), ('2018-06-01', 72, 2, 30)", NortenixConnection.SqlRemCon).ExecuteNonQuery();

@@ -59,9 +59,9 @@ namespace ZalreNor.Tests
             string target = Path.Combine(Application.StartupPath, "upd-a.txt");
             File.Delete(target);
             UI ui = new UI();
-            using (UpdateMe u = new UpdateMe())
+            using (Master m = ui.Start(new DateTime(2020, 6, 1)))
             {
-                u.Show();
+                UpdateMe u = ui.Open<UpdateMe>(m, "manualUpdateToolStripMenuItem");
                 Assert.EndsWith("9.9", UI.Get<Label>(u, "lbl_offered").Text);
                 int events = 0;
                 BytesDownloadedEventHandler count = e => events++;
