@@ -18,13 +18,12 @@ namespace ZalreNor.Tests
         static bool made;
         readonly UI ui = new UI();
 
-        public QuarterIncExpTests()
+        /// <summary>Shows Master in 2019-20 and makes the entries once.</summary>
+        Master Start()
         {
-            General.SetCulture();
-            Server.Configure();
-            Server.LogIn(ui, new DateTime(2019, 6, 1), "admin");
+            Master m = ui.Start(new DateTime(2019, 6, 1));
             if (made)
-                return;
+                return m;
             AccountsGen acc = new AccountsGen();
             foreach (string name in new[] { "North School", "South School" })
             {
@@ -42,6 +41,7 @@ namespace ZalreNor.Tests
             Entry(acc, 7, 5, 1, 1, 2, 700);
             Entry(acc, 6, 20, 2, 1, 2, 500);
             made = true;
+            return m;
         }
 
         static void Entry(AccountsGen acc, int month, int day, int inst, int debit, int credit, decimal amount)
@@ -51,30 +51,21 @@ namespace ZalreNor.Tests
             acc.UpdateJournal(jou);
         }
 
-        static T Open<T>() where T : Form, new()
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-                f.Close();
-            T form = new T();
-            form.Show();
-            return form;
-        }
-
         static void Click(Form form, string button)
         {
             UI.Get<Button>(form, button).PerformClick();
         }
 
-        /// <summary>The lines of the newest preview.</summary>
-        static string[] Preview()
+        /// <summary>The lines of the preview.</summary>
+        static string[] Preview(Master m)
         {
-            return Application.OpenForms.OfType<Frm_Preview>().Last().txtrtf.Lines;
+            return m.MdiChildren.OfType<Frm_Preview>().Single().txtrtf.Lines;
         }
 
-        /// <summary>The DataSet the newest report was given.</summary>
-        static DataSet Printed()
+        /// <summary>The DataSet the report was given.</summary>
+        static DataSet Printed(Master m)
         {
-            object rpt = Application.OpenForms.OfType<frmAccCyrview>().Last().Cryviwer.ReportSource;
+            object rpt = m.MdiChildren.OfType<frmAccCyrview>().Single().Cryviwer.ReportSource;
             return (DataSet)typeof(ReportDocument).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rpt);
         }
 
@@ -86,69 +77,56 @@ namespace ZalreNor.Tests
         [Fact]
         public void QuarterShowsEachMonthPerLedgerForOneInstitutionAndForAll()
         {
-            frmrptQuarterStatement form = Open<frmrptQuarterStatement>();
-            Assert.Equal("1 : April - June 2019", UI.Get<ComboBox>(form, "cmb_quarter").Text);
-            UI.Get<CheckedListBox>(form, "chk_inst").SetItemChecked(0, true);
-            Click(form, "btnpreview");
-            string[] text = Preview();
-            Assert.Equal("April 2019  ---> To  June 2019", text[6].Trim());
-            Assert.Contains(text, l => l.Contains("April 2019") && l.Contains("May 2019") && l.Contains("June 2019"));
-            Assert.Contains(Row(" Fees", 25, 13, "1,000.00", "", "", "", "", "", "1,000.00", "0.00"), text);
-            Assert.Contains(Row(" Furniture", 25, 13, "", "", "", "", "", "2,000.00", "0.00", "2,000.00"), text);
-            Assert.Contains(Row(" Rent", 25, 13, "", "", "", "300.00", "", "", "0.00", "300.00"), text);
-            Assert.Contains(Row("        Total", 25, 13, "1,000.00", "0.00", "0.00", "300.00", "0.00", "2,000.00", "1,000.00", "2,300.00"), text);
+            using (Master m = Start())
+            {
+                frmrptQuarterStatement form = ui.Open<frmrptQuarterStatement>(m, "quarterlyStatementToolStripMenuItem");
+                Assert.Equal("1 : April - June 2019", UI.Get<ComboBox>(form, "cmb_quarter").Text);
+                UI.Get<CheckedListBox>(form, "chk_inst").SetItemChecked(0, true);
+                Click(form, "btnpreview");
+                string[] text = Preview(m);
+                Assert.Equal("April 2019  ---> To  June 2019", text[6].Trim());
+                Assert.Contains(text, l => l.Contains("April 2019") && l.Contains("May 2019") && l.Contains("June 2019"));
+                Assert.Contains(Row(" Fees", 25, 13, "1,000.00", "", "", "", "", "", "1,000.00", "0.00"), text);
+                Assert.Contains(Row(" Furniture", 25, 13, "", "", "", "", "", "2,000.00", "0.00", "2,000.00"), text);
+                Assert.Contains(Row(" Rent", 25, 13, "", "", "", "300.00", "", "", "0.00", "300.00"), text);
+                Assert.Contains(Row("        Total", 25, 13, "1,000.00", "0.00", "0.00", "300.00", "0.00", "2,000.00", "1,000.00", "2,300.00"), text);
 
-            Click(form, "bt_selectAll");
-            Click(form, "bt_submit");
-            DataSet ds = Printed();
-            Assert.Equal("North School", ds.Tables["Institution"].Rows[0]["Title"]);
-            DataRow fees = ds.Tables["dtQuarter"].Rows[0];
-            Assert.Equal(new object[] { "Fees", "1,000.00", "", "", "", "500.00", "", "1,500.00", "0.00" }, fees.ItemArray);
-            Assert.Equal(new object[] { "April 2019", "May 2019", "June 2019", "1,000.00", "0.00", "0.00", "300.00", "500.00", "2,000.00", "1,500.00", "2,300.00" },
-                ds.Tables["dtQuarterDet"].Rows[0].ItemArray);
-            Assert.Empty(ui.Messages);
+                Click(form, "bt_selectAll");
+                Click(form, "bt_submit");
+                DataSet ds = Printed(m);
+                Assert.Equal("North School", ds.Tables["Institution"].Rows[0]["Title"]);
+                DataRow fees = ds.Tables["dtQuarter"].Rows[0];
+                Assert.Equal(new object[] { "Fees", "1,000.00", "", "", "", "500.00", "", "1,500.00", "0.00" }, fees.ItemArray);
+                Assert.Equal(new object[] { "April 2019", "May 2019", "June 2019", "1,000.00", "0.00", "0.00", "300.00", "500.00", "2,000.00", "1,500.00", "2,300.00" },
+                    ds.Tables["dtQuarterDet"].Rows[0].ItemArray);
+                Assert.Empty(ui.Messages);
+            }
         }
 
         [Fact]
         public void IncomeExpenseSumsTheRangeUpToItsLastDayLeavingOutCashAndAssets()
         {
-            frmrptincexpsum form = Open<frmrptincexpsum>();
-            UI.Get<DateTimePicker>(form, "Dt_to").Value = new DateTime(2019, 6, 20);
-            UI.Get<CheckedListBox>(form, "chk_inst").SetItemChecked(1, true);
-            Click(form, "btnpreview");
-            string[] text = Preview();
-            Assert.Equal("South School", text[2].Trim());
-            Assert.Equal("From 01/04/2019  ---> To  20/06/2019", text[6].Trim());
-            Assert.Contains(Row("      Fees", 47, 17, "0.00", "500.00"), text);
-            Assert.Contains(new string(' ', 25) + "    Total     " + "0.00".PadLeft(25) + "500.00".PadLeft(17), text);
-
-            Click(form, "bt_selectAll");
-            Click(form, "bt_submit");
-            DataSet ds = Printed();
-            Assert.Equal(new[] { "Fees|1,500.00|0.00", "Rent|0.00|300.00" },
-                ds.Tables["dtmon"].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-            Assert.Equal("1,500.00", ds.Tables["dtmondet"].Rows[0]["TotRec"]);
-            Assert.Equal("300.00", ds.Tables["dtmondet"].Rows[0]["TotPay"]);
-            Assert.Empty(ui.Messages);
-        }
-
-        [Fact]
-        public void NoInstitutionTickedIsRefusedByBothOutputsOfBothReports()
-        {
-            for (int i = 0; i < 2; i++)
+            using (Master m = Start())
             {
-                Form form = i == 0 ? (Form)Open<frmrptQuarterStatement>() : Open<frmrptincexpsum>();
+                frmrptincexpsum form = ui.Open<frmrptincexpsum>(m, "incExpMiniStatementToolStripMenuItem1");
+                UI.Get<DateTimePicker>(form, "Dt_to").Value = new DateTime(2019, 6, 20);
+                UI.Get<CheckedListBox>(form, "chk_inst").SetItemChecked(1, true);
+                Click(form, "btnpreview");
+                string[] text = Preview(m);
+                Assert.Equal("South School", text[2].Trim());
+                Assert.Equal("From 01/04/2019  ---> To  20/06/2019", text[6].Trim());
+                Assert.Contains(Row("      Fees", 47, 17, "0.00", "500.00"), text);
+                Assert.Contains(new string(' ', 25) + "    Total     " + "0.00".PadLeft(25) + "500.00".PadLeft(17), text);
+
                 Click(form, "bt_selectAll");
-                Click(form, "bt_selectnon");
-                ui.Run(f => false, () =>
-                {
-                    Click(form, "btnpreview");
-                    Click(form, "bt_submit");
-                });
+                Click(form, "bt_submit");
+                DataSet ds = Printed(m);
+                Assert.Equal(new[] { "Fees|1,500.00|0.00", "Rent|0.00|300.00" },
+                    ds.Tables["dtmon"].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+                Assert.Equal("1,500.00", ds.Tables["dtmondet"].Rows[0]["TotRec"]);
+                Assert.Equal("300.00", ds.Tables["dtmondet"].Rows[0]["TotPay"]);
+                Assert.Empty(ui.Messages);
             }
-            Assert.Equal(Enumerable.Repeat("Institution is not selected", 4), ui.Messages);
-            Assert.Empty(Application.OpenForms.OfType<Frm_Preview>().Where(f => f.Visible));
-            Assert.Empty(Application.OpenForms.OfType<frmAccCyrview>().Where(f => f.Visible));
         }
     }
 }

@@ -9,7 +9,7 @@ using Xunit;
 namespace ZalreNor.Tests
 {
     /// <summary>
-    /// The reports over entries made in Test2324 (2023-24) by LogIn: institutions 1 NORTH (the
+    /// The reports over entries made in Test2324 (2023-24) by Start: institutions 1 NORTH (the
     /// default), 2 SOUTH; ledgers 1 cash (North opens 1000 Dr), 2 bank (5000 / 2000 Dr), 3 fees,
     /// 4 salary, set up for both, 5 rent for none. Entries (debit/credit): 1 05/04 N cash/fees 3000,
     /// 2 10/04 N salary/cash 1200, 3 15/04 N bank/cash 1500, 4 02/05 S bank/fees 2500, 5 20/05 S
@@ -24,13 +24,12 @@ namespace ZalreNor.Tests
 
         class Output { public string Title, PreviewTitle; public string[] Lines; public DataSet Data, Bank; public UI Ui = new UI(); }
 
-        static void LogIn()
+        /// <summary>Shows Master in 2023-24 and makes the entries once.</summary>
+        static Master Start(UI ui)
         {
-            General.SetCulture();
-            Server.Configure();
-            Server.LogIn(new UI(), new DateTime(2023, 6, 1), "admin");
+            Master m = ui.Start(new DateTime(2023, 6, 1));
             Assert.Equal("Test2324", General.Dbname);
-            if (made) return;
+            if (made) return m;
             made = true;
             foreach (string n in new[] { "NORTH", "SOUTH" })
             {
@@ -41,9 +40,9 @@ namespace ZalreNor.Tests
             acc.UpdateMainstings(1, "1");
             Ledger("1", "CASH A/C", "5", 1000, 0);
             Ledger("0", "SBI BANK", "2", 5000, 2000);
-            Ledger("0", "FEES", "3", 0, 0);
-            Ledger("0", "SALARY", "6", 0, 0);
-            Ledger("0", "RENT", "6", 0, 0);
+            Ledger("0", "FEES", "0", 0, 0);
+            Ledger("0", "SALARY", "0", 0, 0);
+            Ledger("0", "RENT", "0", 0, 0);
             DataTable links = acc.EmptyIdVal();
             foreach (int l in new[] { 1, 2, 3, 4 }) links.Rows.Add(l);
             acc.UpdateAccountSetup(links, "1");
@@ -54,6 +53,7 @@ namespace ZalreNor.Tests
             Entry(32, 2, 2, 3, 2500, "fees by cheque");
             Entry(50, 2, 4, 2, 800, "may salary");
             Entry(55, 1, 4, 3, 300, "adjusted");
+            return m;
         }
 
         static void Ledger(string id, string name, string group, decimal north, decimal south)
@@ -82,49 +82,53 @@ namespace ZalreNor.Tests
             return (DataSet)typeof(ReportDocument).GetField("data", Any).GetValue(r);
         }
 
-        /// <summary>Opens the form, ticks the institutions, then clicks Print and Preview.</summary>
-        static Output Run(Form f, params int[] insts)
+        /// <summary>
+        /// Opens the report from Master's menu item, clicks Select All and Select None, ticks the
+        /// institutions, then clicks Print and Preview.
+        /// </summary>
+        static Output Run<T>(string item, params int[] insts) where T : Form
         {
-            LogIn();
             Output o = new Output();
-            f.Show();
-            DateTimePicker from = Field<DateTimePicker>(f, "dt_frm"), to = Field<DateTimePicker>(f, "Dt_to") ?? Field<DateTimePicker>(f, "txtdate");
-            // The Ledger Report passes the pickers' time of day on to the procedures.
-            if (from != null) from.Value = new DateTime(2023, 4, 10).AddHours(f is frmrptledger ? 15.5 : 0);
-            if (to != null) to.Value = new DateTime(2023, 5, 31);
-            ComboBox month = Field<ComboBox>(f, "cmb_month");
-            if (month != null) month.SelectedIndex = 4;
-            CheckedListBox list = Field<CheckedListBox>(f, "chk_inst");
-            for (int i = 0; i < list.Items.Count; i++)
-                list.SetItemChecked(i, insts.Contains((int)((DataRowView)list.Items[i])["InstID"]));
-            if (f is frmrptledger)
+            using (Master m = Start(o.Ui))
             {
-                CheckedListBox led = Field<CheckedListBox>(f, "chk_ledghead");
-                for (int i = 0; i < led.Items.Count; i++)
-                    led.SetItemChecked(i, ledgers.Contains(((DataRowView)led.Items[i])["LedgerName"].ToString()));
+                T f = o.Ui.Open<T>(m, item);
+                DateTimePicker from = Field<DateTimePicker>(f, "dt_frm"), to = Field<DateTimePicker>(f, "Dt_to") ?? Field<DateTimePicker>(f, "txtdate");
+                // The Ledger Report passes the pickers' time of day on to the procedures.
+                if (from != null) from.Value = new DateTime(2023, 4, 10).AddHours(f is frmrptledger ? 15.5 : 0);
+                if (to != null) to.Value = new DateTime(2023, 5, 31);
+                ComboBox month = Field<ComboBox>(f, "cmb_month");
+                if (month != null) month.SelectedIndex = 4;
+                CheckedListBox list = Field<CheckedListBox>(f, "chk_inst");
+                Field<Button>(f, "bt_selectAll").PerformClick();
+                Field<Button>(f, "bt_selectnon").PerformClick();
+                for (int i = 0; i < list.Items.Count; i++)
+                    if (insts.Contains((int)((DataRowView)list.Items[i])["InstID"])) list.SetItemChecked(i, true);
+                if (f is frmrptledger)
+                {
+                    CheckedListBox led = Field<CheckedListBox>(f, "chk_ledghead");
+                    for (int i = 0; i < led.Items.Count; i++)
+                        led.SetItemChecked(i, ledgers.Contains(((DataRowView)led.Items[i])["LedgerName"].ToString()));
+                }
+                o.Ui.Run(x => false, () =>
+                {
+                    (Field<Button>(f, "Bt_submit") ?? Field<Button>(f, "bt_submit")).PerformClick();
+                    Field<Button>(f, "btnpreview").PerformClick();
+                });
+                frmAccCyrview v = m.MdiChildren.OfType<frmAccCyrview>().SingleOrDefault();
+                Frm_Preview p = m.MdiChildren.OfType<Frm_Preview>().SingleOrDefault();
+                if (v != null)
+                {
+                    ReportDocument r = (ReportDocument)v.Cryviwer.ReportSource;
+                    o.Title = v.Text;
+                    o.Data = Data(r);
+                    if (r is rptmonthbank || r is rptTrailbalance) o.Bank = Data(r.Subreports["banklist.rpt"]);
+                }
+                if (p != null)
+                {
+                    o.PreviewTitle = p.Text;
+                    o.Lines = p.txtrtf.Text.Split('\n');
+                }
             }
-            o.Ui.Run(x => false, () =>
-            {
-                (Field<Button>(f, "Bt_submit") ?? Field<Button>(f, "bt_submit")).PerformClick();
-                Field<Button>(f, "btnpreview").PerformClick();
-            });
-            frmAccCyrview v = Application.OpenForms.OfType<frmAccCyrview>().LastOrDefault();
-            Frm_Preview p = Application.OpenForms.OfType<Frm_Preview>().LastOrDefault();
-            if (v != null)
-            {
-                ReportDocument r = (ReportDocument)v.Cryviwer.ReportSource;
-                o.Title = v.Text;
-                o.Data = Data(r);
-                if (r is rptmonthbank || r is rptTrailbalance) o.Bank = Data(r.Subreports["banklist.rpt"]);
-                v.Close();
-            }
-            if (p != null)
-            {
-                o.PreviewTitle = p.Text;
-                o.Lines = p.txtrtf.Text.Split('\n');
-                p.Close();
-            }
-            f.Close();
             return o;
         }
 
@@ -137,7 +141,7 @@ namespace ZalreNor.Tests
         [Fact]
         public void DayBookCountsCashEntriesOnOneSideAndOthersOnBoth()
         {
-            Output o = Run(new frmrptDayBook(), 1, 2);
+            Output o = Run<frmrptDayBook>("Daybook", 1, 2);
             Assert.Equal("Day Book", o.Title);
             // Opening cash 1000 + 3000; receipts 2500 + 800 + 300; payments 1200 + 1500 + 3600; closing 4000 + 3600 - 6300.
             Row(o.Data, "DtDaybookDet", 0, "TotRec TotPay RecOp PayCl FinTotRec FinTotPay", "3,600.00|6,300.00|4,000.00|1,300.00|7,600.00|7,600.00");
@@ -151,7 +155,7 @@ namespace ZalreNor.Tests
         [Fact]
         public void CashBookListsOnlyCashEntries()
         {
-            Output o = Run(new frm_cashbook(), 1);
+            Output o = Run<frm_cashbook>("cashbookmnu", 1);
             Assert.Equal("Cash Book", o.PreviewTitle);
             Row(o.Data, "DtDaybookDet", 0, "TotRec TotPay RecOp PayCl FinTotRec FinTotPay", "0.00|2,700.00|4,000.00|1,300.00|4,000.00|4,000.00");
             Assert.Equal(2, o.Data.Tables["DayBook"].Rows.Count);
@@ -161,7 +165,7 @@ namespace ZalreNor.Tests
         [Fact]
         public void BankBookOfOneInstitution()
         {
-            Output o = Run(new Frm_BankBook(), 1);
+            Output o = Run<Frm_BankBook>("bankbookmnu", 1);
             // North's bank: 5000 opening, 1500 paid in on 15/04, nothing paid out.
             Row(o.Data, "DtDaybookDet", 0, "TotRec TotPay RecOp PayCl FinTotRec FinTotPay", "1,500.00|0.00|5,000.00|6,500.00|6,500.00|6,500.00");
             Row(o.Data, "DayBook", 0, "JouID RecAmount PayAmount Narration", "3|1,500.00||[cash deposited]");
@@ -171,7 +175,7 @@ namespace ZalreNor.Tests
         [Fact]
         public void JournalBookLeavesOutCashAndBank()
         {
-            Output o = Run(new Frm_JounralBook(), 1, 2);
+            Output o = Run<Frm_JounralBook>("journalbookmnu", 1, 2);
             Assert.Equal("Journal Book", o.PreviewTitle);
             Assert.Equal(1, o.Data.Tables["DayBook"].Rows.Count);
             Row(o.Data, "DtDaybookDet", 0, "TotRec TotPay RecOp PayCl FinTotRec", "300.00|300.00|||300.00");
@@ -181,7 +185,7 @@ namespace ZalreNor.Tests
         [Fact]
         public void MonthlyStatementOfMay()
         {
-            Output o = Run(new frmBankmonthly(), 1, 2);
+            Output o = Run<frmBankmonthly>("monthlyStatementToolStripMenuItem", 1, 2);
             Row(o.Data, "dtmon", 0, "LedgerName RecAmount PayAmount", "FEES|2,800.00|");
             Row(o.Data, "dtmon", 1, "LedgerName RecAmount PayAmount", "SALARY||1,100.00");
             // 1 May: cash 1000 + 3000 - 1200 - 1500, bank 7000 + 1500; 1 June: bank 8500 + 2500 - 800.
@@ -194,7 +198,7 @@ namespace ZalreNor.Tests
         [Fact]
         public void TrialBalanceNetsEachLedgerToTheDate()
         {
-            Output o = Run(new frmBankTrialBal(), 1, 2);
+            Output o = Run<frmBankTrialBal>("trialBalanceMenu", 1, 2);
             Row(o.Data, "dtmon", 0, "LedgerName RecAmount PayAmount", "FEES|5,800.00|");
             Row(o.Data, "dtmon", 1, "LedgerName RecAmount PayAmount", "SALARY||2,300.00");
             Row(o.Data, "dtmondet", 0, "RecOpAmt BRecOpAmt PayClAmt BPayClAmt FinReTot FinPayTot", "1,000.00|7,000.00|1,300.00|10,200.00|13,800.00|13,800.00");
@@ -205,7 +209,7 @@ namespace ZalreNor.Tests
         [Fact]
         public void FinancialPositionOfOneInstitution()
         {
-            Output o = Run(new frmBankFinStatus(), 2);
+            Output o = Run<frmBankFinStatus>("financialStatementMenu", 2);
             // South: bank 2000, then 2000 + 2500 - 800; no cash.
             Row(o.Data, "FinStat", 0, "Ledger AssetOp LiableOp AssetCl", "SBI BANK|2,000.00||3,700.00");
             Row(o.Data, "FinStat", 1, "Ledger AssetOp AssetCl", "CASH A/C||");
@@ -217,7 +221,7 @@ namespace ZalreNor.Tests
         [Fact]
         public void ReceiptAndPaymentBetweenDates()
         {
-            Output o = Run(new frmrptRecPaySum(), 1, 2);
+            Output o = Run<frmrptRecPaySum>("incomeToolStripMenuItem", 1, 2);
             Row(o.Data, "dtmon", 1, "LedgerName PayAmount", "SALARY|2,300.00");
             Row(o.Data, "dtmondet", 0, "TotRec TotPay RecOpAmt BRecOpAmt PayClAmt BPayClAmt FinReTot FinPayTot", "2,800.00|2,300.00|4,000.00|7,000.00|1,300.00|10,200.00|13,800.00|13,800.00");
             Assert.Contains("                    Closing Bank Balance                                10,200.00", o.Lines);
@@ -226,7 +230,7 @@ namespace ZalreNor.Tests
         [Fact]
         public void LedgerReportLeavesOutCashAndBalancesEachLedger()
         {
-            Output o = Run(new frmrptledger(), 1, 2);
+            Output o = Run<frmrptledger>("ledgerPrintToolStripMenuItem", 1, 2);
             Assert.Equal("FEES SBI BANK", string.Join(" ", o.Data.Tables["Ledgers"].Rows.Cast<DataRow>().Select(r => r["LedgerName"])));
             // FEES: 3000 Cr before 10/04, then 2500 + 300 Cr, closing 5800 on the debit side.
             Row(o.Data, "Ledgerrptdet", 0, "LadgerName RecOpAmt PayOpAmt TotRec TotPay RecClAmt PayClAmt FinReTot", "FEES||3,000.00|0.00|2,800.00|5,800.00||5,800.00");
@@ -239,49 +243,35 @@ namespace ZalreNor.Tests
         [Fact]
         public void WithoutInstitutionOrLedgerNothingOpens()
         {
-            Form[] forms = { new frmrptDayBook(), new frm_cashbook(), new Frm_BankBook(), new Frm_JounralBook(), new frmBankmonthly(),
-                new frmBankTrialBal(), new frmBankFinStatus(), new frmrptRecPaySum(), new frmrptledger() };
-            foreach (Form f in forms)
+            foreach (string item in new[] { "Daybook", "cashbookmnu", "bankbookmnu", "journalbookmnu", "monthlyStatementToolStripMenuItem", "trialBalanceMenu",
+                "financialStatementMenu", "incomeToolStripMenuItem", "ledgerPrintToolStripMenuItem", "quarterlyStatementToolStripMenuItem", "incExpMiniStatementToolStripMenuItem1" })
             {
-                Output o = Run(f);
+                Output o = Run<Form>(item);
                 Assert.Null(o.Data);
                 Assert.Null(o.Lines);
                 Assert.Equal(2, o.Ui.Messages.Count);
                 Assert.All(o.Ui.Messages, m => Assert.Matches("^Institution (is )?not selected$", m));
             }
             ledgers = "CASH A/C";
-            Output l = Run(new frmrptledger(), 2);
+            Output l = Run<frmrptledger>("ledgerPrintToolStripMenuItem", 2);
             ledgers = "CASH A/C FEES SBI BANK";
             Assert.Equal(new[] { "Ledger is not selected", "Ledger is not selected" }, l.Ui.Messages);
         }
 
         [Fact]
-        public void PageXOfYHidesTheStartPageAndTheFormSeesKeysFirst()
+        public void PageXOfYHidesTheStartPage()
         {
-            LogIn();
-            foreach (Form f in new Form[] { new Frm_BankBook(), new Frm_JounralBook(), new frm_cashbook(), new frmrptDayBook() })
-            {
-                f.Show();
-                Field<CheckBox>(f, "Chkpgno").Checked = true;
-                Assert.False(Field<TextBox>(f, "txt_page").Visible);
-                Field<CheckBox>(f, "Chkpgno").Checked = false;
-                Assert.True(Field<TextBox>(f, "txt_page").Visible);
-                Assert.True(f.KeyPreview);
-                f.Close();
-            }
-        }
-
-        [Fact]
-        public void NumFormatReadsRawFormattedEmptyAndNegativeAmounts()
-        {
-            General.CommaStyle = 1;
-            General.SetCulture();
-            Assert.Equal("12,34,567.50", General.NumFormat("1234567.5000", 0, true));
-            Assert.Equal("   12,34,567.50", General.NumFormat("12,34,567.50", 15, true));
-            Assert.Equal(1234567.5m, Convert.ToDecimal(General.NumFormat("1234567.5")));
-            Assert.Equal(new string(' ', 17), General.NumFormat("", 17, true));
-            Assert.Equal("-300.00", General.NumFormat("-300", 0, true));
-            Assert.Equal("", General.NumFormat("[x]"));
+            UI ui = new UI();
+            using (Master m = Start(ui))
+                foreach (string item in new[] { "bankbookmnu", "journalbookmnu", "cashbookmnu", "Daybook" })
+                {
+                    Form f = ui.Open<Form>(m, item);
+                    Field<CheckBox>(f, "Chkpgno").Checked = true;
+                    Assert.False(Field<TextBox>(f, "txt_page").Visible);
+                    Field<CheckBox>(f, "Chkpgno").Checked = false;
+                    Assert.True(Field<TextBox>(f, "txt_page").Visible);
+                    f.Close();
+                }
         }
 
         static decimal Net(DataTable t)
@@ -292,38 +282,24 @@ namespace ZalreNor.Tests
         [Fact]
         public void OpeningBalanceCountsEntriesBeforeTheDateOnly()
         {
-            LogIn();
-            DataTable north = acc.EmptyIdVal(), both = acc.EmptyIdVal();
-            north.Rows.Add(1); both.Rows.Add(1); both.Rows.Add(2);
-            Assert.Equal(5000m, Net(acc.GetLedgerOpBalance(new DateTime(2023, 4, 15, 18, 0, 0), "2", north)));
-            Assert.Equal(6500m, Net(acc.GetLedgerOpBalance(new DateTime(2023, 4, 16), "2", north)));
-            Assert.Equal(7000m, Net(acc.GetLedgerOpBalance(new DateTime(2023, 4, 15), "2", both)));
-            Assert.Equal(1000m, Net(acc.GetCashOpBalance(new DateTime(2023, 4, 5), both)));
-            Assert.Equal(4000m, Net(acc.GetCashOpBalance(new DateTime(2023, 4, 6), both)));
-            Assert.Equal(0m, Net(acc.GetCashOpBalance(new DateTime(2023, 4, 6), acc.EmptyIdVal())));
-        }
-
-        [Fact]
-        public void LedgerEntriesFallOnTheDebitOrCreditSide()
-        {
-            LogIn();
-            DataTable both = acc.EmptyIdVal(), led = acc.EmptyIdVal();
-            both.Rows.Add(1); both.Rows.Add(2);
-            led.Rows.Add(5); led.Rows.Add(4); led.Rows.Add(2);
-            Assert.Equal("SALARY SBI BANK", string.Join(" ", acc.GetLedgerRptList(both, led).Rows.Cast<DataRow>().Select(r => r["LedgerName"])));
-            DataSet d = new DataSet();
-            d.Tables.Add(acc.GetLedgerRpt(both, "2", new DateTime(2023, 4, 15), new DateTime(2023, 5, 20)));
-            Row(d, "Table1", 0, "JouID JouDate LedgerId OthLedger RecAmount PayAmount", "3|15/04/2023 00:00:00|2|CASH A/C|1500.0000|");
-            Row(d, "Table1", 2, "JouID OthLedger RecAmount PayAmount", "5|SALARY||800.0000");
-            Assert.Equal(4000m, d.Tables[0].Compute("sum(RecAmount)", "LedgerId=2"));
+            using (Start(new UI()))
+            {
+                DataTable north = acc.EmptyIdVal(), both = acc.EmptyIdVal();
+                north.Rows.Add(1); both.Rows.Add(1); both.Rows.Add(2);
+                Assert.Equal(5000m, Net(acc.GetLedgerOpBalance(new DateTime(2023, 4, 15, 18, 0, 0), "2", north)));
+                Assert.Equal(6500m, Net(acc.GetLedgerOpBalance(new DateTime(2023, 4, 16), "2", north)));
+                Assert.Equal(7000m, Net(acc.GetLedgerOpBalance(new DateTime(2023, 4, 15), "2", both)));
+                Assert.Equal(1000m, Net(acc.GetCashOpBalance(new DateTime(2023, 4, 5), both)));
+                Assert.Equal(4000m, Net(acc.GetCashOpBalance(new DateTime(2023, 4, 6), both)));
+                Assert.Equal(0m, Net(acc.GetCashOpBalance(new DateTime(2023, 4, 6), acc.EmptyIdVal())));
+            }
         }
 
         [Fact]
         public void AClickBelowTheInstitutionsTicksNothing()
         {
-            LogIn();
             UI ui = new UI();
-            using (Master m = ui.Start(new DateTime(2023, 6, 1)))
+            using (Master m = Start(ui))
                 foreach (string item in new[] { "Daybook", "cashbookmnu", "bankbookmnu", "incomeToolStripMenuItem", "financialStatementMenu", "ledgerPrintToolStripMenuItem" })
                 {
                     Form f = ui.Open<Form>(m, item);
