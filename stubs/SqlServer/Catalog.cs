@@ -111,8 +111,7 @@ public class Db
         cmd.CommandText = "DELETE FROM _zcat WHERE kind=$k AND name=$n";
         cmd.Parameters.AddWithValue("$k", kind); cmd.Parameters.AddWithValue("$n", name);
         cmd.ExecuteNonQuery();
-        if (kind == "T") Tables.TryRemove(name, out _); else if (kind == "Y") Types.TryRemove(name, out _);
-        else if (kind == "P") Procs.TryRemove(name, out _); else Funcs.TryRemove(name, out _);
+        if (kind == "P") Procs.TryRemove(name, out _); else Funcs.TryRemove(name, out _);
     }
 
     public static string Q(string id) => "\"" + id.Replace("\"", "\"\"") + "\"";

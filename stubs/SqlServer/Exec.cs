@@ -19,12 +19,12 @@ public class Frame
 // An argument of a procedure call: a scalar value or a table (TVP or table variable).
 public class Arg { public string Name, Bound; public object Val; public T T = T.Null; public Tab Tab; public string TypeName; public List<T> TvpTypes; public List<object[]> TvpRows; }
 
-enum Flow { Next, Break, Continue, Return }
+enum Flow { Next, Return }
 
 public class Session
 {
     public Db Db; public SqliteConnection Con; public Out Out;
-    public int TranCount, LastError, Depth; public long RowCount;
+    public int TranCount, Depth;
     int tryDepth, seq;
     readonly Stack<TsqlEx> errs = new();
     TsqlEx pending;
@@ -116,7 +116,7 @@ public class Session
 
     void Fail(TsqlEx e)
     {
-        Out.Error(e); LastError = e.Number;
+        Out.Error(e);
         if (TranCount > 0) { try { Db.Exec(Con, "ROLLBACK"); } catch { } TranCount = 0; }
     }
 
@@ -164,7 +164,6 @@ public class Session
     {
         using var c = tr.Cmd(sql);
         int n = c.ExecuteNonQuery();
-        RowCount = n;
         Out.Done(DoneTok, 0x11, n, 0xC3);
         return n;
     }
@@ -271,7 +270,6 @@ public class Session
                 {
                     var v = GetVar(f, sv.Variable.Name);
                     Assign(v, Eval(sv.Expression, f, out var t), t, sv.AssignmentKind);
-                    RowCount = 1;
                     return Flow.Next;
                 }
             case SelectStatement ss: Select(ss, f); return Flow.Next;
@@ -281,14 +279,6 @@ public class Session
             case IfStatement i:
                 if (Cond(i.Predicate, f)) return Exec(i.ThenStatement, f);
                 return i.ElseStatement != null ? Exec(i.ElseStatement, f) : Flow.Next;
-            case WhileStatement w:
-                while (Cond(w.Predicate, f))
-                {
-                    var r = Exec(w.Statement, f);
-                    if (r == Flow.Break) break;
-                    if (r == Flow.Return) return r;
-                }
-                return Flow.Next;
             case BeginEndBlockStatement be: return Run(be.StatementList.Statements, f);
             case TryCatchStatement tc:
                 {
@@ -296,12 +286,10 @@ public class Session
                     try { var r = Run(tc.TryStatements.Statements, f); tryDepth--; return r; }
                     catch (TsqlEx e)
                     {
-                        tryDepth--; errs.Push(e); LastError = e.Number;
+                        tryDepth--; errs.Push(e);
                         try { return Run(tc.CatchStatements.Statements, f); } finally { errs.Pop(); }
                     }
                 }
-            case BreakStatement: return Flow.Break;
-            case ContinueStatement: return Flow.Continue;
             case ReturnStatement rs:
                 f.Ret = rs.Expression == null ? null : Eval(rs.Expression, f, out _);
                 return Flow.Return;
@@ -315,28 +303,16 @@ public class Session
                 TranCount = 0;
                 try { Db.Exec(Con, "ROLLBACK"); } catch (SqliteException) { }
                 return Flow.Next;
-            case SaveTransactionStatement: return Flow.Next;
             case RaiseErrorStatement re:
                 {
-                    var msg = Eval(re.FirstParameter, f, out var mt);
+                    var msg = Eval(re.FirstParameter, f, out _);
                     int sev = Convert.ToInt32(Eval(re.SecondParameter, f, out _)), state = Convert.ToInt32(Eval(re.ThirdParameter, f, out _));
-                    var args = re.OptionalParameters.Select(p => Eval(p, f, out _)).ToList();
-                    var e = mt.IsInt ? new TsqlEx(Convert.ToInt32(msg), $"Error {msg}, severity {sev}, state {state} was raised.", sev, state)
-                        : new TsqlEx(50000, Format(Convert.ToString(msg), args), sev, state);
+                    var e = new TsqlEx(50000, Convert.ToString(msg), sev, state);
                     e.Line = st.StartLine; e.Proc = f.Proc;
-                    if (sev <= 10) Out.Error(e, true);
-                    else if (tryDepth > 0) throw e;
-                    else { Out.Error(e); LastError = e.Number; }
+                    if (tryDepth > 0) throw e;
+                    else Out.Error(e);
                     return Flow.Next;
                 }
-            case ThrowStatement th:
-                {
-                    if (th.ErrorNumber == null) throw Err ?? new TsqlEx(10704, "To rethrow an error, a THROW statement must be used inside a CATCH block.");
-                    throw new TsqlEx(Convert.ToInt32(Eval(th.ErrorNumber, f, out _)), Convert.ToString(Eval(th.Message, f, out _)), 16, Convert.ToInt32(Eval(th.State, f, out _))) { Line = st.StartLine, Proc = f.Proc };
-                }
-            case PrintStatement pr:
-                Out.Error(new TsqlEx(0, Convert.ToString(T.Conv(Eval(pr.Expression, f, out var ptt), ptt, T.Str)), 0), true);
-                return Flow.Next;
             case ExecuteStatement ex: ExecProc(ex.ExecuteSpecification, f); return Flow.Next;
             case CreateTableStatement ct:
                 {
@@ -355,23 +331,13 @@ public class Session
                     var n = o.BaseIdentifier.Value;
                     var (kind, exists) = dr switch
                     {
-                        DropTableStatement => ("T", Db.Tables.ContainsKey(n)), DropProcedureStatement => ("P", Db.Procs.ContainsKey(n)),
+                        DropProcedureStatement => ("P", Db.Procs.ContainsKey(n)),
                         DropFunctionStatement => ("F", Db.Funcs.ContainsKey(n)), _ => ("?", false)
                     };
                     if (!exists) { if (dr.IsIfExists) continue; throw new TsqlEx(3701, $"Cannot drop the object '{n}', because it does not exist or you do not have permission.", 11); }
-                    if (kind == "T") Db.Exec(Con, "DROP TABLE " + Db.Q(n));
                     Db.Drop(Con, kind, n);
                 }
                 return Flow.Next;
-            case DropTypeStatement dty:
-                if (Db.Types.ContainsKey(dty.Name.BaseIdentifier.Value)) Db.Drop(Con, "Y", dty.Name.BaseIdentifier.Value);
-                return Flow.Next;
-            case CreateIndexStatement ci:
-                {
-                    var tn = ci.OnName.BaseIdentifier.Value;
-                    Db.Exec(Con, $"CREATE {(ci.Unique ? "UNIQUE " : "")}INDEX IF NOT EXISTS {Db.Q(tn + "_" + ci.Name.Value)} ON {Db.Q(tn)} ({string.Join(", ", ci.Columns.Select(c => Db.Q(c.Column.MultiPartIdentifier.Identifiers[^1].Value)))})");
-                    return Flow.Next;
-                }
             case BackupDatabaseStatement bk:
                 {
                     var dbn = bk.DatabaseName.Identifier?.Value ?? Convert.ToString(Eval(bk.DatabaseName.ValueExpression, f, out _));
@@ -386,31 +352,12 @@ public class Session
                     Out.Error(new TsqlEx(3014, $"BACKUP DATABASE successfully processed the database '{db.Name}'.", 0), true);
                     return Flow.Next;
                 }
-            case CreateDatabaseStatement cd:
-                if (Db.FileOf(cd.DatabaseName.Value) != null) throw new TsqlEx(1801, $"Database '{cd.DatabaseName.Value}' already exists. Choose a different database name.");
-                Db.Create(cd.DatabaseName.Value);
-                return Flow.Next;
-            case UseStatement us:
-                {
-                    var db = Db.Get(us.DatabaseName.Value) ?? throw new TsqlEx(911, $"Database '{us.DatabaseName.Value}' does not exist. Make sure that the name is entered correctly.");
-                    Close(); TranCount = 0; Db = db; Open();
-                    Out.Env(1, db.Name, "");
-                    return Flow.Next;
-                }
-            case AlterTableAddTableElementStatement at when at.Definition.ColumnDefinitions.Count == 0: return Flow.Next; // constraints
-            case SetOnOffStatement: case SetCommandStatement: case SetRowCountStatement: return Flow.Next;
         }
         throw new TsqlEx(40000, "The SQL Server stand-in does not support " + st.GetType().Name + ".");
     }
 
     static string Text(TSqlStatement st, Frame f) =>
         f.Text != null ? f.Text.Substring(st.StartOffset, st.FragmentLength) : throw new TsqlEx(40000, "DDL is only supported in batches.");
-
-    static string Format(string msg, List<object> args)
-    {
-        int k = 0;
-        return System.Text.RegularExpressions.Regex.Replace(msg, @"%[-+ 0#]*\d*(\.\d+)?(I64)?[sdiuoxX]", m => k < args.Count ? Convert.ToString(args[k++]) : m.Value);
-    }
 
     string CreateSql(string name, TableDefinition def, Frame f)
     {
@@ -459,10 +406,8 @@ public class Session
             var sets = qs.SelectElements.Cast<SelectSetVariable>().ToList();
             while (r.Read())
             {
-                n++;
                 for (int i = 0; i < sets.Count; i++) Assign(GetVar(f, sets[i].Variable.Name), r.IsDBNull(i) ? null : r.GetValue(i), cols[i].T, sets[i].AssignmentKind);
             }
-            RowCount = n;
             return;
         }
         Out.Meta(cols);
@@ -472,7 +417,6 @@ public class Session
             for (int i = 0; i < cols.Count; i++) vals[i] = T.Clr(r.IsDBNull(i) ? null : r.GetValue(i), cols[i].T);
             Out.Row(vals, cols); n++;
         }
-        RowCount = n;
         Out.Done(DoneTok, 0x11, n);
     }
 
@@ -631,8 +575,7 @@ public class Session
             var fn = (FunctionStatementBody)Db.Funcs[name];
             var args = a.Skip(1).Select(v => new Arg { Val = v is DBNull ? null : v, T = T.Of(v is DBNull ? null : v) }).ToList();
             var fr = Bind(fn, name, args);
-            long rc = RowCount;
-            try { Run(fn.StatementList.Statements, fr); } finally { Drop(fr); RowCount = rc; }
+            try { Run(fn.StatementList.Statements, fr); } finally { Drop(fr); }
             return T.Conv(fr.Ret, T.Of(fr.Ret), T.From(((ScalarFunctionReturnType)fn.ReturnType).DataType));
         }
         catch (TsqlEx e) { pending = e; throw; }

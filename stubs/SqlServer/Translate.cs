@@ -60,7 +60,6 @@ public class Tr
             case StringLiteral sl: t = new T(K.Str, Math.Max(1, sl.Value.Length)); return "'" + sl.Value.Replace("'", "''") + "'";
             case NullLiteral: t = T.Null; return "NULL";
             case VariableReference v: return Var(v.Name, out t);
-            case GlobalVariableExpression g: return Global(g.Name, out t);
             case ColumnReferenceExpression c:
                 if (c.ColumnType != ColumnType.Regular) throw new TsqlEx(102, "Incorrect syntax near '*'.");
                 return Column(c.MultiPartIdentifier, sc, out t);
@@ -125,22 +124,6 @@ public class Tr
         if (v == null) throw new TsqlEx(137, $"Must declare the scalar variable \"{name}\".", 15);
         if (v.Tab != null) throw new TsqlEx(137, $"Must declare the scalar variable \"{name}\".", 15);
         t = v.T; return Param(v.Val);
-    }
-
-    string Global(string name, out T t)
-    {
-        t = T.Int;
-        switch (name.ToUpperInvariant())
-        {
-            case "@@ROWCOUNT": return s.RowCount.ToString();
-            case "@@TRANCOUNT": return s.TranCount.ToString();
-            case "@@ERROR": return s.LastError.ToString();
-            case "@@SPID": return "51";
-            case "@@IDENTITY": return "last_insert_rowid()";
-            case "@@VERSION": t = T.Str; return "'Microsoft SQL Server 2022 (stand-in)'";
-            case "@@SERVERNAME": t = T.Str; return "'localhost'";
-        }
-        throw new TsqlEx(137, $"Must declare the scalar variable \"{name}\".", 15);
     }
 
     public string Column(MultiPartIdentifier m, Scope sc, out T t)
