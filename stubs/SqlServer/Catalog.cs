@@ -69,7 +69,7 @@ public class Db
     {
         var c = new SqliteConnection($"Data Source={Path};Pooling=False;Default Timeout=60");
         c.Open();
-        Exec(c, "PRAGMA foreign_keys=ON; PRAGMA case_sensitive_like=OFF");
+        Exec(c, "PRAGMA case_sensitive_like=OFF");
         return c;
     }
 

@@ -17,7 +17,7 @@ public class Frame
 }
 
 // An argument of a procedure call: a scalar value or a table (TVP or table variable).
-public class Arg { public string Name, Bound; public object Val; public T T = T.Null; public Tab Tab; public string TypeName; public List<T> TvpTypes; public List<object[]> TvpRows; }
+public class Arg { public string Name; public object Val; public T T = T.Null; public Tab Tab; public string TypeName; public List<T> TvpTypes; public List<object[]> TvpRows; }
 
 enum Flow { Next, Return }
 
@@ -96,7 +96,7 @@ public class Session
 
     public void Rpc(string proc, List<Arg> args, bool last)
     {
-        var f = new Frame(); int rc = 0; Depth++;
+        var f = new Frame(); Depth++;
         try
         {
             foreach (var a in args.Where(a => a.TvpRows != null)) a.Tab = LoadTvp(a, proc, f);
@@ -106,11 +106,10 @@ public class Session
                 f.Text = Convert.ToString(args[0].Val);
                 RunText(f.Text, f);
             }
-            else rc = Call(proc, args, out _);
+            else Call(proc, args);
         }
         catch (TsqlEx e) { Fail(e); }
         finally { Depth--; Drop(f); }
-        Out.ReturnStatus(rc);
         Out.Done(0xFE, (Out.ErrSent ? 2 : 0) | (last ? 0 : 1), 0);
     }
 
@@ -198,19 +197,8 @@ public class Session
         return tab;
     }
 
-    void Assign(Var v, object val, T from, AssignmentKind k = AssignmentKind.Equals)
+    void Assign(Var v, object val, T from)
     {
-        if (k != AssignmentKind.Equals && val != null && v.Val != null)
-        {
-            if (v.T.IsStr) val = v.Val + Convert.ToString(T.Conv(val, from, T.Str));
-            else
-            {
-                double a = Convert.ToDouble(v.Val), b = Convert.ToDouble(T.Conv(val, from, T.Float));
-                double r = k switch { AssignmentKind.AddEquals => a + b, AssignmentKind.SubtractEquals => a - b, AssignmentKind.MultiplyEquals => a * b, AssignmentKind.DivideEquals => v.T.IsInt ? Math.Truncate(a / b) : a / b, _ => a % b };
-                val = r; from = T.Float;
-            }
-        }
-        else if (k != AssignmentKind.Equals) val = null;
         v.Val = T.Conv(val, from, v.T);
     }
 
@@ -244,7 +232,6 @@ public class Session
             return new TsqlEx(2627, $"Violation of PRIMARY KEY constraint 'PK_{obj}'. Cannot insert duplicate key in object 'dbo.{obj}'.", 14);
         if (m.Contains("NOT NULL constraint failed"))
             return new TsqlEx(515, $"Cannot insert the value NULL into column '{col}', table '{Db.Name}.dbo.{obj}'; column does not allow nulls. INSERT fails.");
-        if (m.Contains("FOREIGN KEY constraint failed")) return new TsqlEx(547, "The statement conflicted with a FOREIGN KEY constraint.");
         var q = m.IndexOf('\'');
         return new TsqlEx(50000, q >= 0 ? m[(q + 1)..].TrimEnd('.', '\'') : m);
     }
@@ -269,7 +256,7 @@ public class Session
             case SetVariableStatement sv:
                 {
                     var v = GetVar(f, sv.Variable.Name);
-                    Assign(v, Eval(sv.Expression, f, out var t), t, sv.AssignmentKind);
+                    Assign(v, Eval(sv.Expression, f, out var t), t);
                     return Flow.Next;
                 }
             case SelectStatement ss: Select(ss, f); return Flow.Next;
@@ -373,7 +360,6 @@ public class Session
                 {
                     case NullableConstraintDefinition n: notNull |= !n.Nullable; break;
                     case UniqueConstraintDefinition u: s += u.IsPrimaryKey ? " PRIMARY KEY" : " UNIQUE"; notNull |= u.IsPrimaryKey; break;
-                    case ForeignKeyConstraintDefinition fk: s += " REFERENCES " + Db.Q(fk.ReferenceTableName.BaseIdentifier.Value) + (fk.ReferencedTableColumns.Count > 0 ? $"({string.Join(", ", fk.ReferencedTableColumns.Select(x => Db.Q(x.Value)))})" : ""); break;
                 }
             if (notNull) s += " NOT NULL";
             if (c.DefaultConstraint != null) s += " DEFAULT (" + tr.E(c.DefaultConstraint.Expression, null, out _) + ")";
@@ -383,9 +369,6 @@ public class Session
             switch (k)
             {
                 case UniqueConstraintDefinition u: parts.Add((u.IsPrimaryKey ? "PRIMARY KEY (" : "UNIQUE (") + Cols(u.Columns) + ")"); break;
-                case ForeignKeyConstraintDefinition fk:
-                    parts.Add($"FOREIGN KEY ({string.Join(", ", fk.Columns.Select(x => Db.Q(x.Value)))}) REFERENCES {Db.Q(fk.ReferenceTableName.BaseIdentifier.Value)}" +
-                        (fk.ReferencedTableColumns.Count > 0 ? $"({string.Join(", ", fk.ReferencedTableColumns.Select(x => Db.Q(x.Value)))})" : "")); break;
             }
         if (tr.Ps.Count > 0) throw new TsqlEx(40000, "Variables are not allowed in a table definition.");
         return $"CREATE TABLE {Db.Q(name)} ({string.Join(", ", parts)})";
@@ -406,7 +389,7 @@ public class Session
             var sets = qs.SelectElements.Cast<SelectSetVariable>().ToList();
             while (r.Read())
             {
-                for (int i = 0; i < sets.Count; i++) Assign(GetVar(f, sets[i].Variable.Name), r.IsDBNull(i) ? null : r.GetValue(i), cols[i].T, sets[i].AssignmentKind);
+                for (int i = 0; i < sets.Count; i++) Assign(GetVar(f, sets[i].Variable.Name), r.IsDBNull(i) ? null : r.GetValue(i), cols[i].T);
             }
             return;
         }
@@ -437,12 +420,11 @@ public class Session
         string src;
         switch (spec.InsertSource)
         {
-            case ValuesInsertSource vs when vs.IsDefaultValues: src = "DEFAULT VALUES"; cols = null; break;
             case ValuesInsertSource vs:
                 src = "VALUES " + string.Join(", ", vs.RowValues.Select(rv =>
                 {
                     if (rv.ColumnValues.Count != cols.Count) throw new TsqlEx(110, "There are fewer columns in the INSERT statement than values specified in the VALUES clause. The number of values in the VALUES clause must match the number of columns specified in the INSERT statement.", 15);
-                    return "(" + string.Join(", ", rv.ColumnValues.Select((e, i) => e is DefaultLiteral ? "NULL" : tr.Cv(tr.E(e, null, out var t), t, cols[i].T))) + ")";
+                    return "(" + string.Join(", ", rv.ColumnValues.Select((e, i) => tr.Cv(tr.E(e, null, out var t), t, cols[i].T))) + ")";
                 }));
                 break;
             case SelectInsertSource si:
@@ -455,7 +437,7 @@ public class Session
                 }
             default: throw new TsqlEx(40000, "INSERT ... EXEC is not supported by the stand-in.");
         }
-        Dml(tr, $"INSERT INTO {tab.Sql}{(cols == null ? "" : " (" + string.Join(", ", cols.Select(c => Db.Q(c.Name))) + ")")} {src}");
+        Dml(tr, $"INSERT INTO {tab.Sql} ({string.Join(", ", cols.Select(c => Db.Q(c.Name)))}) {src}");
     }
 
     // The table being changed: from the FROM clause when it appears there (by alias or name), else the target itself.
@@ -485,8 +467,6 @@ public class Session
             if (s is not AssignmentSetClause a || a.Column == null) throw new TsqlEx(40000, "Only column assignments are supported in UPDATE by the stand-in.");
             var col = ColOf(tab, a.Column.MultiPartIdentifier.Identifiers[^1].Value);
             var x = tr.E(a.NewValue, sc, out var t);
-            if (a.AssignmentKind == AssignmentKind.AddEquals) x = col.T.IsStr ? $"({Db.Q(col.Name)} || {x})" : $"({Db.Q(col.Name)} + {x})";
-            else if (a.AssignmentKind == AssignmentKind.SubtractEquals) x = $"({Db.Q(col.Name)} - {x})";
             return Db.Q(col.Name) + " = " + tr.Cv(x, t, col.T);
         }).ToList();
         var conds = new List<string>();
@@ -498,42 +478,24 @@ public class Session
     void Delete(DeleteSpecification spec, Frame f)
     {
         var tr = new Tr(this, f); var sc = new Scope();
-        var (tab, src, from) = DmlSources(tr, spec, sc);
+        var (tab, _, _) = DmlSources(tr, spec, sc);
         var where = spec.WhereClause != null ? " WHERE " + tr.B(spec.WhereClause.SearchCondition, sc) : "";
-        Dml(tr, from == null ? $"DELETE FROM {tab.Sql}{where}" : $"DELETE FROM {tab.Sql} WHERE rowid IN (SELECT {(src?.Sql ?? tab.Sql)}.rowid FROM {from}{where})");
+        Dml(tr, $"DELETE FROM {tab.Sql}{where}");
     }
 
     // ---------------- procedures and functions ----------------
     void ExecProc(ExecuteSpecification spec, Frame f)
     {
-        if (spec.ExecutableEntity is ExecutableStringList sl)
-        {
-            var text = string.Concat(sl.Strings.Select(s => Convert.ToString(Eval(s, f, out _))));
-            var fr = new Frame { Text = text };
-            try { RunText(text, fr); } finally { Drop(fr); }
-            return;
-        }
         var pr = (ExecutableProcedureReference)spec.ExecutableEntity;
         var name = pr.ProcedureReference.ProcedureReference.Name.BaseIdentifier.Value;
         var args = pr.Parameters.Select(p =>
         {
             var a = new Arg { Name = p.Variable?.Name };
             if (p.ParameterValue is VariableReference vr && f.Get(vr.Name)?.Tab is { } tab) a.Tab = tab;
-            else if (p.ParameterValue is not DefaultLiteral) a.Val = Eval(p.ParameterValue, f, out a.T);
+            else a.Val = Eval(p.ParameterValue, f, out a.T);
             return a;
         }).ToList();
-        if (name.Equals("sp_executesql", OI))
-        {
-            var fr = new Frame { Text = Convert.ToString(args[0].Val) };
-            foreach (var a in args.Skip(2)) fr.Vars[a.Name] = new Var { Name = a.Name, T = a.T, Val = a.Val, Tab = a.Tab };
-            try { RunText(fr.Text, fr); } finally { Drop(fr); }
-            return;
-        }
-        int rc = Call(name, args, out var done);
-        if (spec.Variable != null) Assign(GetVar(f, spec.Variable.Name), (long)rc, T.Int);
-        for (int i = 0; i < args.Count; i++)
-            if (pr.Parameters[i].IsOutput && pr.Parameters[i].ParameterValue is VariableReference ov && args[i].Bound != null)
-                Assign(GetVar(f, ov.Name), done.Vars[args[i].Bound].Val, done.Vars[args[i].Bound].T);
+        Call(name, args);
     }
 
     Frame Bind(ProcedureStatementBodyBase p, string name, List<Arg> args)
@@ -547,24 +509,21 @@ public class Session
             var pp = p.Parameters[i]; var pn = pp.VariableName.Value;
             var a = args.FirstOrDefault(x => pn.Equals(x.Name, OI)) ?? (i < args.Count && args[i].Name == null ? args[i] : null);
             var v = new Var { Name = pn, T = T.From(pp.DataType) };
-            if (a != null) a.Bound = pn;
             if (v.T.K == K.Table) v.Tab = a?.Tab ?? MakeTemp(TypeTab(v.T.TypeName).Cols, fr);
-            else if (a != null && (a.Val != null || a.T.K != K.Null || pp.Value == null)) Assign(v, a.Val, a.T);
-            else if (pp.Value != null) Assign(v, Eval(pp.Value, fr, out var dt), dt);
+            else if (a != null) Assign(v, a.Val, a.T);
             else throw new TsqlEx(201, $"Procedure or function '{name}' expects parameter '{pn}', which was not supplied.");
             fr.Vars[pn] = v;
         }
         return fr;
     }
 
-    int Call(string name, List<Arg> args, out Frame fr)
+    void Call(string name, List<Arg> args)
     {
         if (!Db.Procs.TryGetValue(name, out var p)) throw new TsqlEx(2812, $"Could not find stored procedure '{name}'.");
-        fr = Bind(p, name, args);
+        var fr = Bind(p, name, args);
         Depth++;
         try { Run(p.StatementList.Statements, fr); }
         finally { Depth--; Drop(fr); }
-        return fr.Ret == null ? 0 : Convert.ToInt32(fr.Ret);
     }
 
     object Udf(object[] a)

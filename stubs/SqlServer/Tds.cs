@@ -31,7 +31,6 @@ public class Out
         B(0xAD); U16(10 + 2 * prog.Length); B(1); Ms.Write(new byte[] { 0x74, 0, 0, 4 }); BStr(prog); Ms.Write(new byte[] { 16, 0, 0x07, 0xD0 });
     }
     public void Done(byte tok, int status, long count, int cmd = 0xC1) { B(tok); U16(status); U16(cmd); I64(count); }
-    public void ReturnStatus(int v) { B(0x79); I32(v); }
 
     public void Error(TsqlEx e, bool info = false)
     {
