@@ -41,9 +41,6 @@ public class Session
         F("tsdatediff", (object[] a) => N(a[1]) || N(a[2]) ? null : (object)T.DateDiff((string)a[0], T.ToDt(a[1]), T.ToDt(a[2])));
         F("tsdatepart", (object[] a) => N(a[1]) ? null : (object)T.DatePart((string)a[0], T.ToDt(a[1])));
         F("tsisnum", (object[] a) => T.IsNumeric(N(a[0]) ? null : a[0]) ? 1L : 0L);
-        F("tsright", (object[] a) => N(a[0]) || N(a[1]) ? null : (object)(Convert.ToString(a[0]) is var s && Convert.ToInt32(a[1]) is var n && n < s.Length ? s[^Math.Max(0, n)..] : s));
-        F("tsrepl", (object[] a) => N(a[0]) || N(a[1]) ? null : string.Concat(Enumerable.Repeat(Convert.ToString(a[0]), Math.Max(0, Convert.ToInt32(a[1])))));
-        F("tscharindex", (object[] a) => N(a[0]) || N(a[1]) ? null : (object)(long)(Convert.ToString(a[1]).IndexOf(Convert.ToString(a[0]), Math.Max(0, Convert.ToInt32(a[2]) - 1), OI) + 1));
         Con.CreateFunction("tsudf", (object[] a) => Udf(a));
     }
 
@@ -52,22 +49,10 @@ public class Session
 
     static bool N(object o) => o == null || o is DBNull;
 
-    // CAST/CONVERT, with CONVERT's date styles (varchar <-> date).
+    // CAST/CONVERT.
     static object Tsc(object[] a)
     {
-        var v = N(a[0]) ? null : a[0]; var to = T.FromCode((string)a[1]); var from = T.FromCode((string)a[2]); int style = Convert.ToInt32(a[3]);
-        string[] f = { null, "MM/dd/yy", "yy.MM.dd", "dd/MM/yy", "dd.MM.yy", "dd-MM-yy", "dd MMM yy", "MMM dd, yy", "HH:mm:ss", null, "MM-dd-yy", "yy/MM/dd", "yyMMdd" };
-        string fmt = style switch
-        {
-            0 => null, < 13 => f[style], 23 => "yyyy-MM-dd", 20 or 120 => "yyyy-MM-dd HH:mm:ss", 21 or 121 => "yyyy-MM-dd HH:mm:ss.fff", 126 => "yyyy-MM-ddTHH:mm:ss.fff",
-            > 100 and < 113 => f[style - 100]?.Replace("yy", "yyyy"), _ => null
-        };
-        var ic = System.Globalization.CultureInfo.InvariantCulture;
-        if (v != null && fmt != null)
-        {
-            if (to.IsStr && from.IsDate) { var s = T.ToDt(v).ToString(fmt, ic); return to.Len > 0 && s.Length > to.Len ? s[..to.Len] : s; }
-            if (to.IsDate && v is string vs && DateTime.TryParseExact(vs.Trim(), fmt, ic, 0, out var d)) return T.Fmt(to.K == K.Date ? d.Date : d);
-        }
+        var v = N(a[0]) ? null : a[0]; var to = T.FromCode((string)a[1]); var from = T.FromCode((string)a[2]);
         return T.Conv(v, from, to);
     }
 

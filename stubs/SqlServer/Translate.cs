@@ -31,16 +31,12 @@ public class Tr
     }
 
     // Conversion of a translated expression from one type to another (none when SQLite's own handling is the same).
-    public string Cv(string x, T from, T to, int style = 0)
+    public string Cv(string x, T from, T to)
     {
         if (to.K == K.Null || to.K == K.Table || from.K == K.Null && x == "NULL") return x;
-        if (style == 0)
-        {
-            if (from.K == to.K && !(to.IsStr && to.Len > 0 && (from.Len < 0 || from.Len > to.Len)) && !(to.K == K.Decimal && from.S > to.S)) return x;
-            if (from.IsInt && to.IsInt && to.K != K.Bit || from.K == K.Date && to.K == K.DateTime) return x;
-            if (from.IsInt && to.K == K.Float) return x;
-        }
-        return $"tsc({x}, '{to.Code}', '{from.Code}', {style})";
+        if (from.K == to.K && !(to.IsStr && to.Len > 0 && (from.Len < 0 || from.Len > to.Len)) && !(to.K == K.Decimal && from.S > to.S)) return x;
+        if (from.IsInt && to.IsInt && to.K != K.Bit || from.K == K.Date && to.K == K.DateTime) return x;
+        return $"tsc({x}, '{to.Code}', '{from.Code}')";
     }
 
     // ---------------- expressions ----------------
@@ -55,8 +51,6 @@ public class Tr
                     t = new T(K.Decimal, 17, (byte)Math.Min(38, Math.Max(v.Length - (dot < 0 ? 0 : 1), sc2 + 1)), sc2);
                     return (v.StartsWith('.') ? "0" : "") + v + (dot < 0 ? ".0" : v.EndsWith('.') ? "0" : "");
                 }
-            case RealLiteral r: t = T.Float; return r.Value;
-            case MoneyLiteral m: t = T.Money; return m.Value.TrimStart('$');
             case StringLiteral sl: t = new T(K.Str, Math.Max(1, sl.Value.Length)); return "'" + sl.Value.Replace("'", "''") + "'";
             case NullLiteral: t = T.Null; return "NULL";
             case VariableReference v: return Var(v.Name, out t);
@@ -64,21 +58,10 @@ public class Tr
                 if (c.ColumnType != ColumnType.Regular) throw new TsqlEx(102, "Incorrect syntax near '*'.");
                 return Column(c.MultiPartIdentifier, sc, out t);
             case ParenthesisExpression p: return "(" + E(p.Expression, sc, out t) + ")";
-            case UnaryExpression u:
-                {
-                    var x = E(u.Expression, sc, out t);
-                    return u.UnaryExpressionType switch { UnaryExpressionType.Negative => "(-" + x + ")", UnaryExpressionType.BitwiseNot => "(~" + x + ")", _ => x };
-                }
             case BinaryExpression b: return Bin(b, sc, out t);
             case FunctionCall fc: return Fn(fc, sc, out t);
             case CastCall cc: { t = T.From(cc.DataType, true); return Cv(E(cc.Parameter, sc, out var st), st, t); }
-            case TryCastCall tc: { t = T.From(tc.DataType, true); return Cv(E(tc.Parameter, sc, out var st), st, t); }
-            case ConvertCall cv:
-                {
-                    t = T.From(cv.DataType, true);
-                    int style = cv.Style == null ? 0 : Convert.ToInt32(s.Eval(cv.Style, f, out _));
-                    return Cv(E(cv.Parameter, sc, out var st), st, t, style);
-                }
+            case ConvertCall cv: { t = T.From(cv.DataType, true); return Cv(E(cv.Parameter, sc, out var st), st, t); }
             case SearchedCaseExpression c:
                 {
                     var sb = new StringBuilder("CASE"); t = T.Null;
@@ -86,31 +69,7 @@ public class Tr
                     if (c.ElseExpression != null) { sb.Append(" ELSE " + E(c.ElseExpression, sc, out var te)); t = T.Max(t, te); }
                     return sb + " END";
                 }
-            case SimpleCaseExpression c:
-                {
-                    var sb = new StringBuilder("CASE " + E(c.InputExpression, sc, out var ti) + (ti.IsStr ? " COLLATE NOCASE" : "")); t = T.Null;
-                    foreach (var w in c.WhenClauses) { sb.Append(" WHEN " + E(w.WhenExpression, sc, out _) + " THEN " + E(w.ThenExpression, sc, out var tt)); t = T.Max(t, tt); }
-                    if (c.ElseExpression != null) { sb.Append(" ELSE " + E(c.ElseExpression, sc, out var te)); t = T.Max(t, te); }
-                    return sb + " END";
-                }
-            case IIfCall ii:
-                {
-                    var a = E(ii.ThenExpression, sc, out var ta); var b = E(ii.ElseExpression, sc, out var tb); t = T.Max(ta, tb);
-                    return $"CASE WHEN {B(ii.Predicate, sc)} THEN {a} ELSE {b} END";
-                }
-            case CoalesceExpression co:
-                {
-                    var parts = new List<string>(); t = T.Null;
-                    foreach (var x in co.Expressions) { parts.Add(E(x, sc, out var tx)); t = T.Max(t, tx); }
-                    return "coalesce(" + string.Join(", ", parts) + ")";
-                }
-            case NullIfExpression ni: return $"nullif({E(ni.FirstExpression, sc, out t)}, {E(ni.SecondExpression, sc, out _)})";
             case ScalarSubquery sq: { var q = Query(sq.QueryExpression, sc, out var cols); t = cols[0].T; return "(" + q + ")"; }
-            case LeftFunctionCall lf: t = T.Str; return $"substr({E(lf.Parameters[0], sc, out _)}, 1, {E(lf.Parameters[1], sc, out _)})";
-            case RightFunctionCall rf: t = T.Str; return $"tsright({E(rf.Parameters[0], sc, out _)}, {E(rf.Parameters[1], sc, out _)})";
-            case ParameterlessCall pc:
-                if (pc.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp) { t = T.DateTime; return Now; }
-                t = T.Str; return "'dbo'";
         }
         throw new TsqlEx(40000, "The SQL Server stand-in does not support the expression " + e.GetType().Name + ".");
     }
@@ -151,28 +110,17 @@ public class Tr
         var x = E(b.FirstExpression, sc, out var tx); var y = E(b.SecondExpression, sc, out var ty);
         var bt = b.BinaryExpressionType;
         bool sx = tx.IsStr || tx.K == K.Null, sy = ty.IsStr || ty.K == K.Null;
-        if ((bt == BinaryExpressionType.Add || bt == BinaryExpressionType.Concat) && sx && sy && (tx.IsStr || ty.IsStr))
+        if (bt == BinaryExpressionType.Add && sx && sy && (tx.IsStr || ty.IsStr))
         {
             t = new T(K.Str, tx.Len < 0 || ty.Len < 0 ? -1 : Math.Min(8000, Math.Max(1, tx.Len) + Math.Max(1, ty.Len)));
             return $"({x} || {y})";
         }
-        if ((bt == BinaryExpressionType.Add || bt == BinaryExpressionType.Subtract) && tx.IsDate && ty.IsNum)
-        { t = tx; return $"tsdateadd('d', {(bt == BinaryExpressionType.Subtract ? "-" : "")}({y}), {x})"; }
-        if (bt == BinaryExpressionType.Add && ty.IsDate && tx.IsNum) { t = ty; return $"tsdateadd('d', {x}, {y})"; }
         t = T.Max(tx, ty);
-        if (t.K == K.Null) t = T.Int;
-        if (t.IsStr) t = T.Float;
-        if (tx.IsStr) x = Cv(x, tx, t);
-        if (ty.IsStr) y = Cv(y, ty, t);
-        if (t.K == K.Bit) t = T.Int;
         string op = bt switch
         {
             BinaryExpressionType.Add => "+", BinaryExpressionType.Subtract => "-", BinaryExpressionType.Multiply => "*",
-            BinaryExpressionType.Divide => "/", BinaryExpressionType.Modulo => "%", BinaryExpressionType.BitwiseAnd => "&",
-            BinaryExpressionType.BitwiseOr => "|", _ => throw new TsqlEx(40000, "Unsupported operator " + bt)
+            _ => throw new TsqlEx(40000, "Unsupported operator " + bt)
         };
-        if (op == "/" && !t.IsInt) return $"(({x}) * 1.0 / nullif({y}, 0))";
-        if (op == "/" || op == "%") y = $"nullif({y}, 0)";
         return $"({x} {op} {y})";
     }
 
@@ -185,7 +133,6 @@ public class Tr
     {
         var name = fc.FunctionName.Value.ToUpperInvariant(); var ps = fc.Parameters;
         string A(int i) => E(ps[i], sc, out _);
-        string dist = fc.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "";
         if (fc.CallTarget == null)
             switch (name)
             {
@@ -195,54 +142,26 @@ public class Tr
                         if (t.K == K.Null) t = tb;
                         return $"ifnull({a}, {Cv(b, tb, t)})";
                     }
-                case "COUNT": case "COUNT_BIG":
-                    t = name == "COUNT" ? T.Int : T.BigInt;
-                    return ps.Count == 1 && ps[0] is ColumnReferenceExpression { ColumnType: ColumnType.Wildcard } ? "count(*)" : $"count({dist}{A(0)})";
-                case "SUM":
-                    {
-                        var x = E(ps[0], sc, out t);
-                        if (t.IsInt && t.K < K.Int) t = T.Int; else if (t.K == K.Decimal) t = new T(K.Decimal, 17, 38, t.S); else if (t.IsStr) t = T.Float;
-                        return $"sum({dist}{x})";
-                    }
-                case "AVG": { var x = E(ps[0], sc, out t); return t.IsInt ? $"CAST(avg({dist}{x}) AS INTEGER)" : $"avg({dist}{x})"; }
-                case "MAX": case "MIN": return $"{name.ToLowerInvariant()}({dist}{E(ps[0], sc, out t)})";
-                case "GETDATE": case "SYSDATETIME": case "CURRENT_TIMESTAMP": t = T.DateTime; return Now;
-                case "GETUTCDATE": t = T.DateTime; return "strftime('%Y-%m-%d %H:%M:%f','now')";
+                case "COUNT":
+                    t = T.Int;
+                    return ps.Count == 1 && ps[0] is ColumnReferenceExpression { ColumnType: ColumnType.Wildcard } ? "count(*)" : $"count({A(0)})";
+                case "SUM": return $"sum({E(ps[0], sc, out t)})";
+                case "MAX": return $"max({E(ps[0], sc, out t)})";
+                case "GETDATE": t = T.DateTime; return Now;
                 case "DATEADD":
                     {
                         var p = DatePart(ps[0]); var n = A(1); var d = E(ps[2], sc, out t);
-                        if (!t.IsDate) t = T.DateTime;
                         return $"tsdateadd('{p}', {n}, {d})";
                     }
                 case "DATEDIFF": t = T.Int; return $"tsdatediff('{DatePart(ps[0])}', {A(1)}, {A(2)})";
-                case "DATEPART": t = T.Int; return $"tsdatepart('{DatePart(ps[0])}', {A(1)})";
-                case "DAY": case "MONTH": case "YEAR": t = T.Int; return $"tsdatepart('{name[0..1].ToLowerInvariant()}', {A(0)})";
+                case "MONTH": case "YEAR": t = T.Int; return $"tsdatepart('{name[0..1].ToLowerInvariant()}', {A(0)})";
                 case "SUBSTRING": t = T.Str; return $"substr({A(0)}, {A(1)}, {A(2)})";
-                case "LEN": t = T.Int; return $"length(rtrim({A(0)}))";
-                case "DATALENGTH": t = T.Int; return $"length({A(0)})";
-                case "LTRIM": case "RTRIM": case "TRIM": case "UPPER": case "LOWER":
+                case "LTRIM": case "RTRIM":
                     t = T.Str; return $"{name.ToLowerInvariant()}({A(0)})";
-                case "REPLACE": t = T.Str; return $"replace({A(0)}, {A(1)}, {A(2)})";
-                case "REPLICATE": t = T.Str; return $"tsrepl({A(0)}, {A(1)})";
-                case "SPACE": t = T.Str; return $"tsrepl(' ', {A(0)})";
-                case "CHARINDEX": t = T.Int; return $"tscharindex({A(0)}, {A(1)}, {(ps.Count > 2 ? A(2) : "1")})";
                 case "ISNUMERIC": t = T.Int; return $"tsisnum({A(0)})";
-                case "ABS": return $"abs({E(ps[0], sc, out t)})";
-                case "ROUND": { var x = E(ps[0], sc, out t); return t.IsInt ? x : $"round({x}, {A(1)})"; }
-                case "FLOOR": case "CEILING":
-                    {
-                        var x = E(ps[0], sc, out t); if (t.IsInt) return x;
-                        return name == "FLOOR" ? $"(CAST({x} AS INTEGER) - (({x}) < CAST({x} AS INTEGER)))" : $"(CAST({x} AS INTEGER) + (({x}) > CAST({x} AS INTEGER)))";
-                    }
-                case "CONCAT": t = T.Str; return "(" + string.Join(" || ", ps.Select(p => { var x = E(p, sc, out var tp); return $"ifnull({Cv(x, tp, T.Str)}, '')"; })) + ")";
                 case "ERROR_MESSAGE": t = new T(K.Str, 4000); return Param(s.Err?.Message);
-                case "ERROR_NUMBER": t = T.Int; return Param(s.Err == null ? null : (long)s.Err.Number);
                 case "ERROR_SEVERITY": t = T.Int; return Param(s.Err == null ? null : (long)s.Err.Class);
                 case "ERROR_STATE": t = T.Int; return Param(s.Err == null ? null : (long)s.Err.State);
-                case "ERROR_LINE": t = T.Int; return Param(s.Err == null ? null : (long)s.Err.Line);
-                case "ERROR_PROCEDURE": t = T.Str; return Param(s.Err?.Proc);
-                case "DB_NAME": t = T.Str; return Param(s.Db.Name);
-                case "SCOPE_IDENTITY": case "IDENT_CURRENT": t = T.BigInt; return "last_insert_rowid()";
                 case "OBJECT_ID":
                     {
                         t = T.Int; var n = Convert.ToString(s.Eval(ps[0], f, out _)) ?? "";

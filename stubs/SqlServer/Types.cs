@@ -164,30 +164,20 @@ public sealed class T
     // ---- date parts ----
     public static string Part(string p) => p.ToLowerInvariant() switch
     {
-        "year" or "yy" or "yyyy" => "y", "quarter" or "qq" or "q" => "q", "month" or "mm" or "m" => "m", "dayofyear" or "dy" or "y" => "dy",
-        "day" or "dd" or "d" => "d", "week" or "wk" or "ww" => "wk", "weekday" or "dw" or "w" => "dw", "hour" or "hh" => "h",
-        "minute" or "mi" or "n" => "mi", "second" or "ss" or "s" => "s", "millisecond" or "ms" => "ms",
+        "month" or "mm" or "m" => "m", "day" or "dd" or "d" => "d",
         _ => throw new TsqlEx(155, $"'{p}' is not a recognized datepart option.")
     };
     public static DateTime DateAdd(string p, long n, DateTime d) => p switch
     {
-        "y" => d.AddYears((int)n), "q" => d.AddMonths((int)n * 3), "m" => d.AddMonths((int)n), "wk" => d.AddDays(7 * n),
-        "h" => d.AddHours(n), "mi" => d.AddMinutes(n), "s" => d.AddSeconds(n), "ms" => d.AddMilliseconds(n), _ => d.AddDays(n)
+        "m" => d.AddMonths((int)n), _ => d.AddDays(n)
     };
     public static long DateDiff(string p, DateTime a, DateTime b) => p switch
     {
-        "y" => b.Year - a.Year, "q" => (b.Year - a.Year) * 4 + (b.Month - 1) / 3 - (a.Month - 1) / 3, "m" => (b.Year - a.Year) * 12 + b.Month - a.Month,
-        "wk" => ((b.Date - a.Date).Days + (int)a.DayOfWeek - (int)b.DayOfWeek) / 7,
-        "h" => (long)(Trunc(b, TimeSpan.TicksPerHour) - Trunc(a, TimeSpan.TicksPerHour)) / TimeSpan.TicksPerHour,
-        "mi" => (long)(Trunc(b, TimeSpan.TicksPerMinute) - Trunc(a, TimeSpan.TicksPerMinute)) / TimeSpan.TicksPerMinute,
-        "s" => (long)(Trunc(b, TimeSpan.TicksPerSecond) - Trunc(a, TimeSpan.TicksPerSecond)) / TimeSpan.TicksPerSecond,
-        "ms" => (long)(b - a).TotalMilliseconds, _ => (b.Date - a.Date).Days
+        "m" => (b.Year - a.Year) * 12 + b.Month - a.Month, _ => (b.Date - a.Date).Days
     };
-    static long Trunc(DateTime d, long unit) => d.Ticks / unit * unit;
     public static long DatePart(string p, DateTime d) => p switch
     {
-        "y" => d.Year, "q" => (d.Month - 1) / 3 + 1, "m" => d.Month, "dy" => d.DayOfYear, "wk" => (d.DayOfYear + (int)new DateTime(d.Year, 1, 1).DayOfWeek - 1) / 7 + 1,
-        "dw" => (int)d.DayOfWeek + 1, "h" => d.Hour, "mi" => d.Minute, "s" => d.Second, "ms" => d.Millisecond, _ => d.Day
+        "y" => d.Year, "m" => d.Month, _ => d.Day
     };
     public static bool IsNumeric(object v)
     {
