@@ -525,15 +525,4 @@ public class Session
         catch (TsqlEx e) { pending = e; throw; }
         catch (SqliteException e) { pending = Map(e); throw; }
     }
-
-    // A multi-statement table-valued function: runs its body and returns its table (dropped with the caller's frame).
-    public Tab CallTvf(FunctionStatementBody fn, List<(object v, T t)> vals, Frame caller)
-    {
-        var fr = Bind(fn, fn.Name.BaseIdentifier.Value, vals.Select(x => new Arg { Val = x.v, T = x.t }).ToList());
-        var rt = ((TableValuedFunctionReturnType)fn.ReturnType).DeclareTableVariableBody;
-        var tab = MakeTemp(Tab.FromDef(null, null, rt.Definition).Cols, caller);
-        fr.Vars[rt.VariableName.Value] = new Var { Name = rt.VariableName.Value, T = new T(K.Table), Tab = tab };
-        try { Run(fn.StatementList.Statements, fr); } finally { Drop(fr); }
-        return tab;
-    }
 }

@@ -181,8 +181,7 @@ public class Tr
     // Brings two operands to a common type the way SQL Server converts them; returns the collation suffix for text.
     string Align(ref string x, T tx, ref string y, T ty)
     {
-        if (tx.IsDate && ty.IsStr) y = Cv(y, ty, T.DateTime); else if (ty.IsDate && tx.IsStr) x = Cv(x, tx, T.DateTime);
-        else if (tx.IsNum && ty.IsStr) y = Cv(y, ty, tx.IsInt ? T.BigInt : T.Float); else if (ty.IsNum && tx.IsStr) x = Cv(x, tx, ty.IsInt ? T.BigInt : T.Float);
+        if (tx.IsNum && ty.IsStr) y = Cv(y, ty, tx.IsInt ? T.BigInt : T.Float);
         return (tx.IsStr || ty.IsStr) && !tx.IsNum && !ty.IsNum && !tx.IsDate && !ty.IsDate ? " COLLATE NOCASE" : "";
     }
 
@@ -197,16 +196,14 @@ public class Tr
                     var op = c.ComparisonType switch
                     {
                         BooleanComparisonType.Equals => "=", BooleanComparisonType.GreaterThan => ">", BooleanComparisonType.LessThan => "<",
-                        BooleanComparisonType.GreaterThanOrEqualTo or BooleanComparisonType.NotLessThan => ">=",
-                        BooleanComparisonType.LessThanOrEqualTo or BooleanComparisonType.NotGreaterThan => "<=",
-                        BooleanComparisonType.NotEqualToBrackets or BooleanComparisonType.NotEqualToExclamation => "<>",
+                        BooleanComparisonType.GreaterThanOrEqualTo => ">=", BooleanComparisonType.LessThanOrEqualTo => "<=",
+                        BooleanComparisonType.NotEqualToBrackets => "<>",
                         _ => throw new TsqlEx(40000, "Unsupported comparison " + c.ComparisonType)
                     };
                     return $"({x} {op} {y}{coll})";
                 }
             case BooleanBinaryExpression b:
                 return $"({B(b.FirstExpression, sc)} {(b.BinaryExpressionType == BooleanBinaryExpressionType.And ? "AND" : "OR")} {B(b.SecondExpression, sc)})";
-            case BooleanNotExpression n: return $"(NOT {B(n.Expression, sc)})";
             case BooleanParenthesisExpression p: return "(" + B(p.Expression, sc) + ")";
             case BooleanIsNullExpression n: return $"({E(n.Expression, sc, out _)} IS {(n.IsNot ? "NOT " : "")}NULL)";
             case InPredicate ip:
@@ -221,18 +218,7 @@ public class Tr
                     foreach (var v in ip.Values) { var xx = x; var y = E(v, sc, out var ty); coll = Align(ref xx, tx, ref y, ty); vals.Add(y); }
                     return $"({x}{coll} {not}IN ({string.Join(", ", vals)}))";
                 }
-            case LikePredicate lp:
-                {
-                    var esc = lp.EscapeExpression == null ? "" : " ESCAPE " + E(lp.EscapeExpression, sc, out _);
-                    return $"({E(lp.FirstExpression, sc, out _)} {(lp.NotDefined ? "NOT " : "")}LIKE {E(lp.SecondExpression, sc, out _)}{esc})";
-                }
-            case BooleanTernaryExpression bt:
-                {
-                    var x = E(bt.FirstExpression, sc, out var tx); var a = E(bt.SecondExpression, sc, out var ta); var b = E(bt.ThirdExpression, sc, out var tb);
-                    var x2 = x; var coll = Align(ref x, tx, ref a, ta); Align(ref x2, tx, ref b, tb);
-                    return $"({x}{coll} {(bt.TernaryExpressionType == BooleanTernaryExpressionType.NotBetween ? "NOT " : "")}BETWEEN {a} AND {b})";
-                }
-            case ExistsPredicate ex: return $"(EXISTS ({Query(ex.Subquery.QueryExpression, sc, out _)}))";
+            case LikePredicate lp: return $"({E(lp.FirstExpression, sc, out _)} LIKE {E(lp.SecondExpression, sc, out _)})";
         }
         throw new TsqlEx(40000, "The SQL Server stand-in does not support the predicate " + e.GetType().Name + ".");
     }
@@ -247,23 +233,7 @@ public class Tr
             case QueryParenthesisExpression p:
                 {
                     var inner = Query(p.QueryExpression, up, out cols, pos);
-                    return "SELECT * FROM (" + inner + ")" + Order(p.OrderByClause, null, cols);
-                }
-            case BinaryQueryExpression b:
-                {
-                    string Part(QueryExpression x, out List<Col> c)
-                    {
-                        var sql = Query(x, up, out c, pos);
-                        return x is QuerySpecification s2 && s2.OrderByClause == null && s2.TopRowFilter == null ? sql : "SELECT * FROM (" + sql + ")";
-                    }
-                    var l = Part(b.FirstQueryExpression, out cols); var r = Part(b.SecondQueryExpression, out var c2);
-                    if (c2.Count != cols.Count) throw new TsqlEx(205, "All queries combined using a UNION, INTERSECT or EXCEPT operator must have an equal number of expressions in their target lists.");
-                    var lc = cols; cols = lc.Select((c, i) => new Col(c.Name, T.Max(c.T, c2[i].T))).ToList();
-                    var op = b.BinaryQueryExpressionType switch
-                    {
-                        BinaryQueryExpressionType.Union => b.All ? " UNION ALL " : " UNION ", BinaryQueryExpressionType.Except => " EXCEPT ", _ => " INTERSECT "
-                    };
-                    return l + op + r + Order(b.OrderByClause, null, cols);
+                    return "SELECT * FROM (" + inner + ")";
                 }
         }
         throw new TsqlEx(40000, "Unsupported query " + q.GetType().Name);
@@ -306,13 +276,11 @@ public class Tr
         if (qs.GroupByClause != null)
             sb.Append(" GROUP BY " + string.Join(", ", qs.GroupByClause.GroupingSpecifications.Select(g =>
                 g is ExpressionGroupingSpecification eg ? E(eg.Expression, sc, out _) : throw new TsqlEx(40000, "Unsupported GROUP BY"))));
-        if (qs.HavingClause != null) sb.Append(" HAVING " + B(qs.HavingClause.SearchCondition, sc));
         sb.Append(Order(qs.OrderByClause, sc, cols));
-        if (qs.TopRowFilter != null) sb.Append(" LIMIT " + E(qs.TopRowFilter.Expression, sc, out _));
         return sb.ToString();
     }
 
-    // ORDER BY: a name of a result column (alias first, as SQL Server does) or a number means that column.
+    // ORDER BY: a name of a result column (alias first, as SQL Server does) means that column.
     string Order(OrderByClause ob, Scope sc, List<Col> cols)
     {
         if (ob == null) return "";
@@ -321,8 +289,6 @@ public class Tr
             string x; T t; int i;
             if (o.Expression is ColumnReferenceExpression c && c.MultiPartIdentifier.Count == 1 &&
                 (i = cols.FindIndex(k => k.Name.Equals(c.MultiPartIdentifier.Identifiers[0].Value, OI))) >= 0) { x = (i + 1).ToString(); t = cols[i].T; }
-            else if (o.Expression is IntegerLiteral il) { x = il.Value; t = cols[int.Parse(il.Value) - 1].T; }
-            else if (sc == null) throw new TsqlEx(104, "ORDER BY items must appear in the select list if the statement contains a UNION, INTERSECT or EXCEPT operator.");
             else x = E(o.Expression, sc, out t);
             return x + (t.IsStr ? " COLLATE NOCASE" : "") + (o.SortOrder == SortOrder.Descending ? " DESC" : "");
         }));
@@ -357,45 +323,30 @@ public class Tr
             case QueryDerivedTable d:
                 {
                     var alias = d.Alias.Value; var sql = Query(d.QueryExpression, sc.Up, out var cols);
-                    if (d.Columns.Count > 0) { cols = cols.Select((c, i) => new Col(d.Columns[i].Value, c.T)).ToList(); sql = Query(d.QueryExpression, sc.Up, out _, true); sql = "SELECT " + string.Join(", ", cols.Select((c, i) => Q("c" + i) + " AS " + Q(c.Name))) + " FROM (" + sql + ")"; }
                     sc.Srcs.Add(new Src { Alias = alias, Obj = alias, Sql = Q(alias), Cols = cols });
                     return "(" + sql + ") AS " + Q(alias);
                 }
             case SchemaObjectFunctionTableReference fr:
                 {
                     var name = fr.SchemaObject.BaseIdentifier.Value; var alias = fr.Alias?.Value ?? name;
-                    if (!s.Db.Funcs.TryGetValue(name, out var fnb) || fnb is not FunctionStatementBody fn || fn.ReturnType is ScalarFunctionReturnType)
+                    if (!s.Db.Funcs.TryGetValue(name, out var fnb) || fnb is not FunctionStatementBody fn || fn.ReturnType is not SelectFunctionReturnType sel)
                         throw new TsqlEx(208, $"Invalid object name '{name}'.");
-                    string sql; List<Col> cols;
-                    if (fn.ReturnType is SelectFunctionReturnType sel)
+                    var sub = new Frame { Subst = new(StringComparer.OrdinalIgnoreCase) };
+                    for (int i = 0; i < fn.Parameters.Count; i++)
                     {
-                        var sub = new Frame { Subst = new(StringComparer.OrdinalIgnoreCase) };
-                        for (int i = 0; i < fn.Parameters.Count; i++)
-                        {
-                            var pt = T.From(fn.Parameters[i].DataType);
-                            var a = i < fr.Parameters.Count && fr.Parameters[i] is not DefaultLiteral ? Cv(E(fr.Parameters[i], sc, out var at), at, pt)
-                                : fn.Parameters[i].Value != null ? E(fn.Parameters[i].Value, null, out _) : "NULL";
-                            sub.Subst[fn.Parameters[i].VariableName.Value] = ("(" + a + ")", pt);
-                        }
-                        sql = "(" + new Tr(s, sub, Ps).Query(sel.SelectStatement.QueryExpression, null, out cols) + ")";
+                        var pt = T.From(fn.Parameters[i].DataType);
+                        var a = Cv(E(fr.Parameters[i], sc, out var at), at, pt);
+                        sub.Subst[fn.Parameters[i].VariableName.Value] = ("(" + a + ")", pt);
                     }
-                    else
-                    {
-                        var tab = s.CallTvf(fn, fr.Parameters.Select(p => (s.Eval(p, f, out var pt), pt)).ToList(), f);
-                        sql = tab.Sql; cols = tab.Cols;
-                    }
+                    var sql = "(" + new Tr(s, sub, Ps).Query(sel.SelectStatement.QueryExpression, null, out var cols) + ")";
                     sc.Srcs.Add(new Src { Alias = alias, Obj = name, Sql = Q(alias), Cols = cols });
                     return sql + " AS " + Q(alias);
                 }
-            case QualifiedJoin j:
+            case QualifiedJoin j when j.QualifiedJoinType == QualifiedJoinType.Inner:
                 {
                     var a = From(j.FirstTableReference, sc); var b = From(j.SecondTableReference, sc);
-                    var kind = j.QualifiedJoinType switch { QualifiedJoinType.LeftOuter => "LEFT", QualifiedJoinType.RightOuter => "RIGHT", QualifiedJoinType.FullOuter => "FULL", _ => "INNER" };
-                    return $"{a} {kind} JOIN {b} ON {B(j.SearchCondition, sc)}";
+                    return $"{a} INNER JOIN {b} ON {B(j.SearchCondition, sc)}";
                 }
-            case UnqualifiedJoin u when u.UnqualifiedJoinType == UnqualifiedJoinType.CrossJoin:
-                return From(u.FirstTableReference, sc) + " CROSS JOIN " + From(u.SecondTableReference, sc);
-            case JoinParenthesisTableReference jp: return "(" + From(jp.Join, sc) + ")";
         }
         throw new TsqlEx(40000, "The SQL Server stand-in does not support the FROM item " + r.GetType().Name + ".");
     }
