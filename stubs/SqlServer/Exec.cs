@@ -123,7 +123,6 @@ public class Session
         switch (e)
         {
             case VariableReference v when f.Subst == null && f.Get(v.Name) is { Tab: null } x: t = x.T; return x.Val;
-            case NullLiteral: t = T.Null; return null;
             case StringLiteral s: t = new T(K.Str, s.Value.Length); return s.Value;
             case IntegerLiteral i when long.TryParse(i.Value, out var l): t = l > int.MaxValue ? T.BigInt : T.Int; return l;
         }

@@ -52,7 +52,6 @@ public class Out
             {
                 case K.Str: B(0xE7); U16(Plp(t) ? 0xFFFF : 8000); Ms.Write(Collation); break;
                 case K.Bit: B(0x68); B(1); break;
-                case K.TinyInt: B(0x26); B(1); break;
                 case K.SmallInt: B(0x26); B(2); break;
                 case K.BigInt: B(0x26); B(8); break;
                 case K.Money: B(0x6E); B(8); break;
@@ -88,7 +87,6 @@ public class Out
             switch (t.K)
             {
                 case K.Bit: B(1); B((bool)v ? 1 : 0); break;
-                case K.TinyInt: B(1); B((byte)v); break;
                 case K.SmallInt: B(2); U16((short)v); break;
                 case K.BigInt: B(8); I64((long)v); break;
                 case K.Money: { B(8); long x = (long)decimal.Round((decimal)v * 10000); I32((int)(x >> 32)); I32((int)x); break; }
@@ -173,7 +171,7 @@ class Rd
         int sz = fixedTypes.Contains(type) ? ti.len : U8();
         var t = type switch
         {
-            0x26 or 0x30 or 0x34 or 0x38 or 0x7F => sz == 8 ? T.BigInt : sz == 2 ? T.SmallInt : sz == 1 ? new T(K.TinyInt) : T.Int,
+            0x26 or 0x30 or 0x34 or 0x38 or 0x7F => sz == 8 ? T.BigInt : sz == 2 ? T.SmallInt : T.Int,
             0x68 or 0x32 => T.Bit, 0x6D or 0x3B or 0x3E => T.Float, 0x6E or 0x3C or 0x7A => T.Money, 0x28 => T.Date,
             0x6A or 0x6C => new T(K.Decimal, 17, (byte)ti.p, (byte)ti.s), 0x24 => new T(K.Str, 36), _ => T.DateTime
         };
@@ -234,7 +232,7 @@ class Rd
     // The SQL type of a TYPE_INFO, without reading a value.
     static T Value0((int type, int len, int p, int s) ti) => ti.type switch
     {
-        0x26 or 0x30 or 0x34 or 0x38 or 0x7F => ti.len == 8 ? T.BigInt : ti.len == 2 ? T.SmallInt : ti.len == 1 ? new T(K.TinyInt) : T.Int,
+        0x26 or 0x30 or 0x34 or 0x38 or 0x7F => ti.len == 8 ? T.BigInt : ti.len == 2 ? T.SmallInt : T.Int,
         0x68 or 0x32 => T.Bit, 0x6D or 0x3B or 0x3E => T.Float, 0x6E or 0x3C or 0x7A => T.Money, 0x28 => T.Date,
         0x6A or 0x6C => new T(K.Decimal, 17, (byte)ti.p, (byte)ti.s), 0x6F or 0x3D or 0x3A or 0x2A or 0x2B => T.DateTime, _ => T.Str
     };

@@ -5,7 +5,7 @@ using Microsoft.SqlServer.TransactSql.ScriptDom;
 namespace SqlServerStandIn;
 
 // Kinds in SQL Server's data type precedence order (a higher kind wins in mixed expressions).
-public enum K { Null, Str, Bit, TinyInt, SmallInt, Int, BigInt, Money, Decimal, Float, Date, DateTime, Table }
+public enum K { Null, Str, Bit, SmallInt, Int, BigInt, Money, Decimal, Float, Date, DateTime, Table }
 
 public sealed class T
 {
@@ -32,8 +32,7 @@ public sealed class T
     }
     public string Name => K switch
     {
-        K.Str => "varchar", K.Bit => "bit", K.TinyInt => "tinyint", K.SmallInt => "smallint", K.Int => "int", K.BigInt => "bigint",
-        K.Money => "money", K.Decimal => "numeric", K.Float => "float", K.Date => "date", K.DateTime => "datetime", _ => "sql_variant"
+        K.Bit => "bit", K.SmallInt => "smallint", K.Int => "int", K.BigInt => "bigint", _ => "sql_variant"
     };
 
     // Type of a declared data type; table types come back with K.Table and TypeName set.
@@ -44,77 +43,51 @@ public sealed class T
             int A(int i, int def) => s.Parameters.Count > i ? (s.Parameters[i] is MaxLiteral ? -1 : int.Parse(s.Parameters[i].Value)) : def;
             switch (s.SqlDataTypeOption)
             {
-                case SqlDataTypeOption.BigInt: return BigInt;
                 case SqlDataTypeOption.Int: return Int;
                 case SqlDataTypeOption.SmallInt: return SmallInt;
-                case SqlDataTypeOption.TinyInt: return new T(K.TinyInt);
                 case SqlDataTypeOption.Bit: return Bit;
-                case SqlDataTypeOption.Decimal: case SqlDataTypeOption.Numeric: return new T(K.Decimal, 17, (byte)A(0, 18), (byte)A(1, 0));
-                case SqlDataTypeOption.Money: case SqlDataTypeOption.SmallMoney: return Money;
-                case SqlDataTypeOption.Float: case SqlDataTypeOption.Real: return Float;
+                case SqlDataTypeOption.Money: return Money;
                 case SqlDataTypeOption.Date: return Date;
-                case SqlDataTypeOption.DateTime: case SqlDataTypeOption.SmallDateTime: case SqlDataTypeOption.DateTime2:
-                case SqlDataTypeOption.DateTimeOffset: return DateTime;
-                case SqlDataTypeOption.Text: case SqlDataTypeOption.NText: return new T(K.Str, -1);
-                case SqlDataTypeOption.Char: case SqlDataTypeOption.VarChar: case SqlDataTypeOption.NChar: case SqlDataTypeOption.NVarChar:
+                case SqlDataTypeOption.DateTime: return DateTime;
+                case SqlDataTypeOption.VarChar:
                     return new T(K.Str, A(0, forCast ? 30 : 1));
-                default: return new T(K.Str, 100);
             }
         }
-        var n = d.Name.BaseIdentifier.Value.ToLowerInvariant();
-        if (n == "sysname") return new T(K.Str, 128);
         return new T(K.Table) { TypeName = d.Name.BaseIdentifier.Value };
     }
 
     // ---- conversions between stored values (long, double, string, null) ----
     static readonly CultureInfo IC = CultureInfo.InvariantCulture;
-    public static T Of(object v) => v switch { long or int or bool => BigInt, double or decimal => Float, _ => v == null ? Null : Str };
+    public static T Of(object v) => v switch { long => BigInt, double => Float, _ => v == null ? Null : Str };
 
     public static object Conv(object v, T from, T to)
     {
         if (v == null || v is DBNull) return null;
-        if (v is int i) v = (long)i; else if (v is bool b) v = b ? 1L : 0L; else if (v is decimal m) v = (double)m;
-        else if (v is DateTime dt) { v = Fmt(dt); from = DateTime; }
         switch (to.K)
         {
-            case K.Null: case K.Table: return v;
             case K.Str:
                 {
                     string s = v switch
                     {
-                        long l => from.K == K.Bit ? (l != 0 ? "1" : "0") : l.ToString(IC),
-                        double d => from.K == K.Money ? d.ToString("0.00", IC) : from.K == K.Decimal ? d.ToString("F" + from.S, IC) : d.ToString("R", IC),
-                        byte[] bytes => Convert.ToHexString(bytes),
+                        long l => l.ToString(IC),
                         _ => (string)v
                     };
-                    if (from.IsDate && v is string ds && TryDate(ds, out var dd))
-                        s = from.K == K.Date ? dd.ToString("yyyy-MM-dd", IC) : $"{dd.ToString("MMM", IC)} {dd.Day,2} {dd.Year} {dd.ToString("h:mmtt", IC)}";
                     return to.Len > 0 && s.Length > to.Len ? s[..to.Len] : s;
                 }
             case K.Bit:
-                if (v is string bs) { bs = bs.Trim(); if (bs.Equals("true", StringComparison.OrdinalIgnoreCase)) return 1L; if (bs.Equals("false", StringComparison.OrdinalIgnoreCase)) return 0L; }
                 return ToLong(v, from, to) != 0 ? 1L : 0L;
-            case K.TinyInt: case K.SmallInt: case K.Int: case K.BigInt:
+            case K.SmallInt: case K.Int: case K.BigInt:
                 return ToLong(v, from, to);
             case K.Money: case K.Decimal: case K.Float:
                 {
                     double d;
                     if (v is long l) d = l;
-                    else if (v is double dv) d = dv;
-                    else
-                    {
-                        var s = ((string)v).Trim();
-                        if (s == "" && to.K != K.Decimal) return 0.0;
-                        if (!double.TryParse(s.Replace("$", ""), NumberStyles.Float | NumberStyles.AllowThousands, IC, out d))
-                            throw new TsqlEx(8114, $"Error converting data type varchar to {to.Name}.");
-                    }
+                    else d = (double)v;
                     return to.K == K.Money ? Math.Round(d, 4) : to.K == K.Decimal ? Math.Round(d, to.S) : d;
                 }
             case K.Date: case K.DateTime:
                 {
-                    DateTime d;
-                    if (v is string s) { if (!TryDate(s, out d)) throw new TsqlEx(241, "Conversion failed when converting date and/or time from character string."); }
-                    else d = new DateTime(1900, 1, 1).AddDays(Convert.ToDouble(v));
+                    if (!TryDate((string)v, out var d)) throw new TsqlEx(241, "Conversion failed when converting date and/or time from character string.");
                     return Fmt(to.K == K.Date ? d.Date : d);
                 }
         }
@@ -124,7 +97,6 @@ public sealed class T
     static long ToLong(object v, T from, T to)
     {
         if (v is long l) return l;
-        if (v is double d) return (long)Math.Truncate(d);
         var s = v.ToString().Trim();
         if (s == "") return 0;
         if (long.TryParse(s, NumberStyles.AllowLeadingSign, IC, out l)) return l;
@@ -132,12 +104,10 @@ public sealed class T
     }
 
     public static string Fmt(DateTime d) => d.ToString("yyyy-MM-dd HH:mm:ss.fff", IC);
-    static readonly string[] fmts = { "yyyy-M-d H:m:s.FFFFFFF", "yyyy-M-d H:m:s", "yyyy-M-d H:m", "yyyy-M-d", "yyyy-M-dTH:m:s.FFFFFFF", "yyyy-M-dTH:m:s",
-        "yyyyMMdd", "yyyyMMdd H:m:s", "M/d/yyyy", "M/d/yyyy H:m:s", "M/d/yyyy h:m:s tt", "MMM d yyyy h:mmtt", "d MMM yyyy", "dd-MMM-yyyy", "yyyy/M/d" };
+    static readonly string[] fmts = { "yyyy-M-d H:m:s.FFFFFFF", "yyyy-M-d", "yyyyMMdd" };
     public static bool TryDate(string s, out DateTime d)
     {
-        s = System.Text.RegularExpressions.Regex.Replace(s.Trim(), @"\s+", " ");
-        return System.DateTime.TryParseExact(s, fmts, IC, DateTimeStyles.AllowWhiteSpaces, out d) || System.DateTime.TryParse(s, IC, DateTimeStyles.None, out d);
+        return System.DateTime.TryParseExact(s, fmts, IC, DateTimeStyles.AllowWhiteSpaces, out d);
     }
     public static DateTime ToDt(object v) => System.DateTime.ParseExact((string)Conv(v, Of(v), DateTime), "yyyy-MM-dd HH:mm:ss.fff", IC);
 
@@ -149,13 +119,10 @@ public sealed class T
         return t.K switch
         {
             K.Bit => (long)v != 0,
-            K.TinyInt => (object)(byte)(long)v,
-            K.SmallInt => (short)(long)v,
+            K.SmallInt => (object)(short)(long)v,
             K.Int => (int)(long)v,
-            K.BigInt => (long)v,
             K.Money => Math.Round((decimal)(double)v, 4),
             K.Decimal => Math.Round((decimal)(double)v, t.S),
-            K.Float => (double)v,
             K.Date or K.DateTime => System.DateTime.ParseExact((string)v, "yyyy-MM-dd HH:mm:ss.fff", IC),
             _ => v is string ? v : Convert.ToString(v, IC)
         };
