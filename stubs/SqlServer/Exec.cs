@@ -17,7 +17,7 @@ public class Frame
 }
 
 // An argument of a procedure call: a scalar value or a table (TVP or table variable).
-public class Arg { public string Name; public object Val; public T T = T.Null; public Tab Tab; public string TypeName; public List<T> TvpTypes; public List<object[]> TvpRows; }
+public class Arg { public string Name; public object Val; public T T = T.Null; public Tab Tab; public List<T> TvpTypes; public List<object[]> TvpRows; }
 
 enum Flow { Next, Return }
 
@@ -63,7 +63,6 @@ public class Session
     }
 
     public void Begin() { if (TranCount == 0) Db.Exec(Con, "BEGIN IMMEDIATE"); TranCount++; }
-    public void End(bool commit) { if (TranCount == 0) return; TranCount = 0; Db.Exec(Con, commit ? "COMMIT" : "ROLLBACK"); }
 
     public void Reset() { if (TranCount > 0) { try { Db.Exec(Con, "ROLLBACK"); } catch { } TranCount = 0; } }
 
@@ -166,8 +165,6 @@ public class Session
         List<Col> cols = null;
         if (Db.Procs.TryGetValue(proc, out var p) && p.Parameters.FirstOrDefault(x => x.VariableName.Value.Equals(a.Name, OI)) is { } pp && T.From(pp.DataType) is { K: K.Table } pt)
             cols = TypeTab(pt.TypeName).Cols;
-        else if (!string.IsNullOrEmpty(a.TypeName)) cols = TypeTab(a.TypeName).Cols;
-        cols ??= a.TvpTypes.Select((t, i) => new Col("c" + i, t)).ToList();
         if (a.TvpTypes.Count != cols.Count && a.TvpRows.Count > 0) throw new TsqlEx(8047, $"The table-valued parameter \"{a.Name}\" has {a.TvpTypes.Count} columns, its type has {cols.Count}.");
         var tab = MakeTemp(cols, f);
         using var c = Con.CreateCommand();

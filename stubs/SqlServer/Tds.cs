@@ -15,7 +15,6 @@ public class Out
     void I32(int v) => Ms.Write(BitConverter.GetBytes(v));
     void I64(long v) => Ms.Write(BitConverter.GetBytes(v));
     void BStr(string s) { s ??= ""; B(s.Length); Ms.Write(Encoding.Unicode.GetBytes(s)); }
-    static bool Plp(T t) => t.Len < 0 || t.Len > 4000;
 
     public void Env(byte type, string nv, string ov)
     {
@@ -50,13 +49,11 @@ public class Out
             var t = c.T;
             switch (t.K)
             {
-                case K.Str: B(0xE7); U16(Plp(t) ? 0xFFFF : 8000); Ms.Write(Collation); break;
+                case K.Str: B(0xE7); U16(8000); Ms.Write(Collation); break;
                 case K.Bit: B(0x68); B(1); break;
                 case K.SmallInt: B(0x26); B(2); break;
-                case K.BigInt: B(0x26); B(8); break;
                 case K.Money: B(0x6E); B(8); break;
                 case K.Decimal: B(0x6A); B(17); B(Math.Max((int)t.P, Math.Max(1, (int)t.S))); B(t.S); break;
-                case K.Float: B(0x6D); B(8); break;
                 case K.Date: B(0x28); break;
                 case K.DateTime: B(0x6F); B(8); break;
                 default: B(0x26); B(4); break;
@@ -74,12 +71,7 @@ public class Out
             if (t.K == K.Str)
             {
                 var bytes = v == null ? null : Encoding.Unicode.GetBytes((string)v);
-                if (Plp(t))
-                {
-                    if (bytes == null) { I64(-1); continue; }
-                    I64(bytes.Length); if (bytes.Length > 0) { I32(bytes.Length); Ms.Write(bytes); } I32(0);
-                }
-                else if (bytes == null) U16(0xFFFF);
+                if (bytes == null) U16(0xFFFF);
                 else { if (bytes.Length > 8000) bytes = bytes[..8000]; U16(bytes.Length); Ms.Write(bytes); }
                 continue;
             }
@@ -88,7 +80,6 @@ public class Out
             {
                 case K.Bit: B(1); B((bool)v ? 1 : 0); break;
                 case K.SmallInt: B(2); U16((short)v); break;
-                case K.BigInt: B(8); I64((long)v); break;
                 case K.Money: { B(8); long x = (long)decimal.Round((decimal)v * 10000); I32((int)(x >> 32)); I32((int)x); break; }
                 case K.Decimal:
                     {
@@ -97,7 +88,6 @@ public class Out
                         var bytes = m.ToByteArray(); var o = new byte[16]; Array.Copy(bytes, o, Math.Min(16, bytes.Length)); Ms.Write(o);
                         break;
                     }
-                case K.Float: B(8); Ms.Write(BitConverter.GetBytes((double)v)); break;
                 case K.Date: { int days = (((DateTime)v).Date - DateTime.MinValue).Days; B(3); B(days); B(days >> 8); B(days >> 16); break; }
                 case K.DateTime:
                     {
@@ -129,28 +119,19 @@ class Rd
         int t = U8();
         switch (t)
         {
-            case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24: return (t, U8(), 0, 0);
-            case 0x6A: case 0x6C: return (t, U8(), U8(), U8());
+            case 0x26: case 0x6F: return (t, U8(), 0, 0);
+            case 0x6C: return (t, U8(), U8(), U8());
             case 0x28: return (t, 3, 0, 0);
-            case 0x29: case 0x2A: case 0x2B: return (t, 0, 0, U8());
-            case 0xE7: case 0xEF: case 0xA7: case 0xAF: { var l = U16(); P += 5; return (t, l, 0, 0); }
-            case 0xA5: case 0xAD: return (t, U16(), 0, 0);
-            case 0x23: case 0x63: { var l = I32(); P += 5; return (t, l, 0, 0); }
-            case 0x30: case 0x32: return (t, 1, 0, 0);
-            case 0x34: return (t, 2, 0, 0);
-            case 0x38: case 0x3B: case 0x7A: case 0x3A: return (t, 4, 0, 0);
-            case 0x7F: case 0x3E: case 0x3C: case 0x3D: return (t, 8, 0, 0);
+            case 0xE7: case 0xA7: { var l = U16(); P += 5; return (t, l, 0, 0); }
         }
         throw new TsqlEx(8016, $"The stand-in does not support parameter data type 0x{t:X2}.");
     }
-
-    static readonly HashSet<int> fixedTypes = new() { 0x30, 0x32, 0x34, 0x38, 0x3B, 0x7A, 0x3A, 0x7F, 0x3E, 0x3C, 0x3D };
 
     // A value of the given TYPE_INFO, as a stored value and its SQL type.
     public (object v, T t) Value((int type, int len, int p, int s) ti)
     {
         int type = ti.type; byte[] b;
-        if (type is 0xE7 or 0xEF or 0xA7 or 0xAF or 0xA5 or 0xAD)
+        if (type is 0xE7 or 0xA7)
         {
             if (ti.len == 0xFFFF)
             {
@@ -158,72 +139,46 @@ class Rd
                 else { var ms = new MemoryStream(); for (int n; (n = I32()) != 0;) ms.Write(Bytes(n)); b = ms.ToArray(); }
             }
             else { int n = U16(); b = n == 0xFFFF ? null : Bytes(n); }
-            var st = new T(K.Str, ti.len == 0xFFFF ? -1 : type is 0xE7 or 0xEF ? ti.len / 2 : ti.len);
+            var st = new T(K.Str, ti.len == 0xFFFF ? -1 : type is 0xE7 ? ti.len / 2 : ti.len);
             if (b == null) return (null, st);
-            if (type is 0xA5 or 0xAD) return (b, st);
-            return (type is 0xE7 or 0xEF ? Encoding.Unicode.GetString(b) : Encoding.Latin1.GetString(b), st);
+            return (type is 0xE7 ? Encoding.Unicode.GetString(b) : Encoding.Latin1.GetString(b), st);
         }
-        if (type is 0x23 or 0x63)
-        {
-            int n = U8(); if (n == 0) return (null, new T(K.Str, -1)); P += n + 8; int len = I32();
-            b = Bytes(len); return (type == 0x63 ? Encoding.Unicode.GetString(b) : Encoding.Latin1.GetString(b), new T(K.Str, -1));
-        }
-        int sz = fixedTypes.Contains(type) ? ti.len : U8();
+        int sz = U8();
         var t = type switch
         {
-            0x26 or 0x30 or 0x34 or 0x38 or 0x7F => sz == 8 ? T.BigInt : sz == 2 ? T.SmallInt : T.Int,
-            0x68 or 0x32 => T.Bit, 0x6D or 0x3B or 0x3E => T.Float, 0x6E or 0x3C or 0x7A => T.Money, 0x28 => T.Date,
-            0x6A or 0x6C => new T(K.Decimal, 17, (byte)ti.p, (byte)ti.s), 0x24 => new T(K.Str, 36), _ => T.DateTime
+            0x26 => T.Int, 0x28 => T.Date, 0x6C => new T(K.Decimal, 17, (byte)ti.p, (byte)ti.s), _ => T.DateTime
         };
         if (sz == 0) return (null, t);
         b = Bytes(sz);
         switch (type)
         {
-            case 0x26: case 0x30: case 0x34: case 0x38: case 0x7F:
-                return (sz switch { 1 => (long)b[0], 2 => BitConverter.ToInt16(b), 4 => BitConverter.ToInt32(b), _ => BitConverter.ToInt64(b) }, t);
-            case 0x68: case 0x32: return (b[0] != 0 ? 1L : 0L, t);
-            case 0x6D: case 0x3B: case 0x3E: return (sz == 4 ? BitConverter.ToSingle(b) : BitConverter.ToDouble(b), t);
-            case 0x6E: case 0x3C: case 0x7A:
-                return ((sz == 4 ? BitConverter.ToInt32(b) : (long)BitConverter.ToInt32(b) << 32 | BitConverter.ToUInt32(b, 4)) / 10000.0, t);
-            case 0x6A: case 0x6C:
+            case 0x26: return ((long)BitConverter.ToInt32(b), t);
+            case 0x6C:
                 {
                     var m = new BigInteger(b[1..], true);
                     return ((double)((decimal)m / (decimal)Math.Pow(10, ti.s)) * (b[0] == 0 ? -1 : 1), t);
                 }
-            case 0x24: return (new Guid(b).ToString().ToUpperInvariant(), t);
             case 0x28: return (T.Fmt(DateTime.MinValue.AddDays(b[0] | b[1] << 8 | b[2] << 16)), t);
-            case 0x6F: case 0x3D: case 0x3A:
+            default: // datetime
                 {
-                    var d = sz == 4 ? new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(b)).AddMinutes(BitConverter.ToUInt16(b, 2))
-                        : new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b)).AddTicks((long)Math.Round(BitConverter.ToUInt32(b, 4) * (TimeSpan.TicksPerSecond / 300.0)));
-                    return (T.Fmt(d), t);
-                }
-            default: // time, datetime2, datetimeoffset
-                {
-                    int tl = ti.s <= 2 ? 3 : ti.s <= 4 ? 4 : 5; long units = 0;
-                    for (int i = tl - 1; i >= 0; i--) units = units << 8 | b[i];
-                    var time = TimeSpan.FromTicks(units * (long)Math.Pow(10, 7 - ti.s));
-                    if (type == 0x29) return (time.ToString(@"hh\:mm\:ss\.fffffff"), new T(K.Str, 16));
-                    var d = DateTime.MinValue.AddDays(b[tl] | b[tl + 1] << 8 | b[tl + 2] << 16) + time;
-                    if (type == 0x2B) d = d.AddMinutes(BitConverter.ToInt16(b, tl + 3));
+                    var d = new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b)).AddTicks((long)Math.Round(BitConverter.ToUInt32(b, 4) * (TimeSpan.TicksPerSecond / 300.0)));
                     return (T.Fmt(d), t);
                 }
         }
     }
 
-    // A table-valued parameter: its type name, column types and rows.
+    // A table-valued parameter: its column types and rows.
     public Arg Tvp()
     {
-        BStr(); BStr(); var a = new Arg { TypeName = BStr(), TvpTypes = new(), TvpRows = new() };
-        int n = U16(); var tis = new List<(int, int, int, int)>(); var dflt = new List<bool>();
-        if (n != 0xFFFF)
-            for (int i = 0; i < n; i++) { I32(); int flags = U16(); var ti = TypeInfo(); BStr(); tis.Add(ti); dflt.Add((flags & 0x200) != 0); }
-        for (int tok; (tok = U8()) != 0;) P += U16() * (tok == 0x10 ? 3 : 2);
+        BStr(); BStr(); BStr(); var a = new Arg { TvpTypes = new(), TvpRows = new() };
+        int n = U16(); var tis = new List<(int, int, int, int)>();
+        for (int i = 0; i < n; i++) { I32(); U16(); var ti = TypeInfo(); BStr(); tis.Add(ti); }
+        U8(); // no optional metadata
         a.TvpTypes = tis.Select(ti => Value0(ti)).ToList();
         while (U8() == 1)
         {
             var row = new object[tis.Count];
-            for (int i = 0; i < tis.Count; i++) if (!dflt[i]) row[i] = Value(tis[i]).v;
+            for (int i = 0; i < tis.Count; i++) row[i] = Value(tis[i]).v;
             a.TvpRows.Add(row);
         }
         return a;
@@ -232,9 +187,7 @@ class Rd
     // The SQL type of a TYPE_INFO, without reading a value.
     static T Value0((int type, int len, int p, int s) ti) => ti.type switch
     {
-        0x26 or 0x30 or 0x34 or 0x38 or 0x7F => ti.len == 8 ? T.BigInt : ti.len == 2 ? T.SmallInt : T.Int,
-        0x68 or 0x32 => T.Bit, 0x6D or 0x3B or 0x3E => T.Float, 0x6E or 0x3C or 0x7A => T.Money, 0x28 => T.Date,
-        0x6A or 0x6C => new T(K.Decimal, 17, (byte)ti.p, (byte)ti.s), 0x6F or 0x3D or 0x3A or 0x2A or 0x2B => T.DateTime, _ => T.Str
+        0x26 => T.Int, _ => T.Str
     };
 }
 
@@ -293,8 +246,6 @@ public class Conn
                     case 16: if (!Login(data)) { Flush(); return; } break;
                     case 1: s.Batch(Encoding.Unicode.GetString(data, BitConverter.ToInt32(data, 0), data.Length - BitConverter.ToInt32(data, 0))); break;
                     case 3: Rpc(data); break;
-                    case 6: o.Done(0xFD, 0x20, 0); break;
-                    case 14: Tm(data); break;
                     default: o.Error(new TsqlEx(40000, "Unsupported request type " + type, 20)); o.Done(0xFD, 2, 0); break;
                 }
                 Flush();
@@ -372,20 +323,5 @@ public class Conn
             s.Rpc(proc, args, last);
             if (r.P < d.Length) r.P++;
         }
-    }
-
-    // Transaction manager requests (SqlConnection.BeginTransaction and its Commit/Rollback).
-    void Tm(byte[] d)
-    {
-        int kind = d[BitConverter.ToInt32(d, 0)] | d[BitConverter.ToInt32(d, 0) + 1] << 8;
-        var desc = BitConverter.GetBytes(1L);
-        if (kind == 5) { s.Begin(); o.EnvBytes(8, desc, new byte[0]); }
-        else if (kind == 7 || kind == 8)
-        {
-            s.End(kind == 7);
-            o.EnvBytes((byte)(kind == 7 ? 9 : 10), new byte[0], desc);
-            if (d.Length > BitConverter.ToInt32(d, 0) + 2 && (d[BitConverter.ToInt32(d, 0) + 2] & 1) != 0) { s.Begin(); o.EnvBytes(8, desc, new byte[0]); }
-        }
-        o.Done(0xFD, 0, 0);
     }
 }
