@@ -34,7 +34,7 @@ public class Tr
     public string Cv(string x, T from, T to)
     {
         if (to.K == K.Null || to.K == K.Table || from.K == K.Null && x == "NULL") return x;
-        if (from.K == to.K && !(to.IsStr && to.Len > 0 && (from.Len < 0 || from.Len > to.Len)) && !(to.K == K.Decimal && from.S > to.S)) return x;
+        if (from.K == to.K && !(to.IsStr && to.Len > 0 && (from.Len < 0 || from.Len > to.Len))) return x;
         if (from.IsInt && to.IsInt && to.K != K.Bit || from.K == K.Date && to.K == K.DateTime) return x;
         return $"tsc({x}, '{to.Code}', '{from.Code}')";
     }
@@ -139,7 +139,6 @@ public class Tr
                 case "ISNULL":
                     {
                         var a = E(ps[0], sc, out t); var b = E(ps[1], sc, out var tb);
-                        if (t.K == K.Null) t = tb;
                         return $"ifnull({a}, {Cv(b, tb, t)})";
                     }
                 case "COUNT":
@@ -211,8 +210,8 @@ public class Tr
                     var x = E(ip.Expression, sc, out var tx); var not = ip.NotDefined ? "NOT " : "";
                     if (ip.Subquery != null)
                     {
-                        var q = Query(ip.Subquery.QueryExpression, sc, out var cols);
-                        return $"({x}{(tx.IsStr && cols[0].T.IsStr ? " COLLATE NOCASE" : "")} {not}IN ({q}))";
+                        var q = Query(ip.Subquery.QueryExpression, sc, out _);
+                        return $"({x} {not}IN ({q}))";
                     }
                     var vals = new List<string>(); string coll = "";
                     foreach (var v in ip.Values) { var xx = x; var y = E(v, sc, out var ty); coll = Align(ref xx, tx, ref y, ty); vals.Add(y); }
