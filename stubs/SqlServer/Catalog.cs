@@ -78,13 +78,13 @@ public class Db
         using var c = Open();
         Exec(c, "CREATE TABLE IF NOT EXISTS _zcat(kind TEXT, name TEXT COLLATE NOCASE, sql TEXT, PRIMARY KEY(kind, name))");
         using var cmd = c.CreateCommand();
-        cmd.CommandText = "SELECT kind, name, sql FROM _zcat ORDER BY rowid";
+        cmd.CommandText = "SELECT name, sql FROM _zcat ORDER BY rowid";
         using var r = cmd.ExecuteReader();
-        while (r.Read()) Add(r.GetString(0), r.GetString(1), r.GetString(2));
+        while (r.Read()) Add(r.GetString(0), r.GetString(1));
     }
 
     // Registers a catalog object from its CREATE text.
-    public void Add(string kind, string name, string sql)
+    public void Add(string name, string sql)
     {
         var st = Parse(sql, out _).Batches[0].Statements[0];
         switch (st)
@@ -102,7 +102,7 @@ public class Db
         cmd.CommandText = "INSERT OR REPLACE INTO _zcat(kind, name, sql) VALUES($k, $n, $s)";
         cmd.Parameters.AddWithValue("$k", kind); cmd.Parameters.AddWithValue("$n", name); cmd.Parameters.AddWithValue("$s", sql);
         cmd.ExecuteNonQuery();
-        Add(kind, name, sql);
+        Add(name, sql);
     }
 
     public void Drop(SqliteConnection c, string kind, string name)

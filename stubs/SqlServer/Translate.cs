@@ -177,8 +177,8 @@ public class Tr
     }
 
     // ---------------- predicates ----------------
-    // Brings two operands to a common type the way SQL Server converts them; returns the collation suffix for text.
-    string Align(ref string x, T tx, ref string y, T ty)
+    // Brings the second operand to the first's type the way SQL Server converts them; returns the collation suffix for text.
+    string Align(T tx, ref string y, T ty)
     {
         if (tx.IsNum && ty.IsStr) y = Cv(y, ty, tx.IsInt ? T.BigInt : T.Float);
         return (tx.IsStr || ty.IsStr) && !tx.IsNum && !ty.IsNum && !tx.IsDate && !ty.IsDate ? " COLLATE NOCASE" : "";
@@ -191,7 +191,7 @@ public class Tr
             case BooleanComparisonExpression c:
                 {
                     var x = E(c.FirstExpression, sc, out var tx); var y = E(c.SecondExpression, sc, out var ty);
-                    var coll = Align(ref x, tx, ref y, ty);
+                    var coll = Align(tx, ref y, ty);
                     var op = c.ComparisonType switch
                     {
                         BooleanComparisonType.Equals => "=", BooleanComparisonType.GreaterThan => ">", BooleanComparisonType.LessThan => "<",
@@ -214,7 +214,7 @@ public class Tr
                         return $"({x} {not}IN ({q}))";
                     }
                     var vals = new List<string>(); string coll = "";
-                    foreach (var v in ip.Values) { var xx = x; var y = E(v, sc, out var ty); coll = Align(ref xx, tx, ref y, ty); vals.Add(y); }
+                    foreach (var v in ip.Values) { var y = E(v, sc, out var ty); coll = Align(tx, ref y, ty); vals.Add(y); }
                     return $"({x}{coll} {not}IN ({string.Join(", ", vals)}))";
                 }
             case LikePredicate lp: return $"({E(lp.FirstExpression, sc, out _)} LIKE {E(lp.SecondExpression, sc, out _)})";

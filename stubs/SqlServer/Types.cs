@@ -75,9 +75,9 @@ public sealed class T
                     return to.Len > 0 && s.Length > to.Len ? s[..to.Len] : s;
                 }
             case K.Bit:
-                return ToLong(v, from, to) != 0 ? 1L : 0L;
+                return ToLong(v, to) != 0 ? 1L : 0L;
             case K.SmallInt: case K.Int: case K.BigInt:
-                return ToLong(v, from, to);
+                return ToLong(v, to);
             case K.Money: case K.Decimal: case K.Float:
                 {
                     double d;
@@ -94,7 +94,7 @@ public sealed class T
         return v;
     }
 
-    static long ToLong(object v, T from, T to)
+    static long ToLong(object v, T to)
     {
         if (v is long l) return l;
         var s = v.ToString().Trim();

@@ -231,7 +231,7 @@ namespace ZalreNor.Tests
             CheckedListBox chk = UI.Get<CheckedListBox>(f, "chk_ledger");
             for (int i = 0; i < chk.Items.Count; i++)
                 chk.SetItemChecked(i, false);
-            ui.Run(x => false, UI.Get<Button>(f, "bt_save").PerformClick);
+            Click(f, "bt_save");
             Assert.Equal(new[] { "CASH A/C", "Tau Fund" }, chk.CheckedItems.Cast<DataRowView>().Select(r => r["LedgerName"].ToString()).OrderBy(n => n));
             Assert.Single(acc.GetledgerInst(a).Select("LedgerName = 'Tau Fund'"));
         }

@@ -35,10 +35,8 @@ namespace ZalreNor.Tests
                 seeded = true;
             }
             ui.Run(f => { if (f is Login) f.Close(); return f is Login; }, () => m.Show());
-            ToolStripMenuItem mi = UI.Get<ToolStripMenuItem>(m, item);
-            Assert.True(mi.Available);
-            ui.Run(x => false, mi.PerformClick);
-            return m.MdiChildren.OfType<T>().Single();
+            Assert.True(UI.Get<ToolStripMenuItem>(m, item).Available);
+            return ui.Open<T>(m, item);
         }
 
         void Click(Form f, string button)
