@@ -227,7 +227,7 @@ namespace ZalreNor
         {
             if (ledname.Length > 3)
             {
-                ledname = ledname.Replace(" ", "").Substring(0, 3).Trim();
+                ledname = ledname.Replace(" ", "").PadRight(3, '0').Substring(0, 3).Trim();
             }
             ledname = ledname.PadRight(3, '0');
             NortenixConnection.GetConnect();
@@ -296,7 +296,7 @@ namespace ZalreNor
         {
             NortenixConnection.GetConnect();
             string strSQL = "declare @cnt int=0  select @cnt=ISNULL(COUNT(*),0) from LedgerHead where LedgerCode=@ledcode and LedgerId<>@Ledid ";
-            strSQL += " if @cnt>0 	raiserror ('Code Already exist',16,1) ";
+            strSQL += " if @cnt>0 	begin raiserror ('Code Already exist',16,1) return end ";
             strSQL += " begin try	begin tran ";
             // Ledid 0 means a new head. Its id is the current maximum plus one, taken inside the
             // transaction, so the first ledger ever gets 1.

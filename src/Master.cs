@@ -178,7 +178,7 @@ namespace ZalreNor
 
         /// <summary>
         /// Child forms are closed before UserId is cleared, so they close while the session still
-        /// exists. The login dialog is then reopened at once.
+        /// exists. The menus are then locked and the login dialog reopened at once.
         /// </summary>
         private void logoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -187,6 +187,7 @@ namespace ZalreNor
                 childForm.Close();
             }
             General.UserId = 0;
+            SetMenuItems();
             this.loginToolStripMenuItem_Click(loginToolStripMenuItem, new EventArgs());
          }
 
@@ -610,9 +611,8 @@ namespace ZalreNor
                     // attempt is therefore retried on the next close.
                     if (Backup_Database(strbkpath))
                     {
-                        // The date is saved as dd/MM/yyyy but read back with the culture-dependent
-                        // DateTime.TryParse. On a machine whose date order differs, it may parse
-                        // to a different day or fail.
+                        // The date is saved as dd/MM/yyyy and read back by DateTime.TryParse under
+                        // the dd/MM/yyyy culture that General.SetCulture installs at start.
                         ss[4] = General.EC(DateTime.Today.ToString("dd/MM/yyyy"));
                         General.WriteInfoDetail(ss);
                     }
@@ -770,6 +770,8 @@ namespace ZalreNor
             try
             {
                 int chk = 0;
+                // Only the signed-in user is given change rights on the program folder.
+                string user = WindowsIdentity.GetCurrent().Name;
                 DirectoryInfo dInfo = new DirectoryInfo(exePath);
                 DirectorySecurity dSecurity = dInfo.GetAccessControl();
                 foreach (FileSystemAccessRule rule in dSecurity.GetAccessRules(true, true, typeof(System.Security.Principal.NTAccount)))
@@ -777,7 +779,7 @@ namespace ZalreNor
                     string name = rule.IdentityReference.Value;
                     string rights = rule.FileSystemRights.ToString();
                     string acctype = rule.AccessControlType.ToString();
-                    if (name == "Everyone")
+                    if (name == user)
                     {
                         chk++;
                     }
@@ -789,7 +791,7 @@ namespace ZalreNor
                     procInfo.WorkingDirectory = @"C:\Windows\System32";
                     procInfo.FileName = @"C:\Windows\System32\cmd.exe";
                     procInfo.Verb = "runas";
-                    procInfo.Arguments = "/c cacls " + PutIntoQuotes(exePath) + " /t /e /g Everyone:f";
+                    procInfo.Arguments = "/c cacls " + PutIntoQuotes(exePath) + " /t /e /g " + PutIntoQuotes(user) + ":c";
                     System.Diagnostics.Process.Start(procInfo);
                     System.Windows.Forms.Application.Restart();
 

@@ -43,8 +43,8 @@ namespace ZalreNor
         private void webdata_bytesDownloaded(ByteArgs e)
         {
             pb_download.Maximum = Math.Max(e.total, 1);
-            // While reading, downloaded is the size of the last chunk; the last event gives the total.
-            pb_download.Value = e.downloaded == e.total ? pb_download.Maximum : Math.Min(pb_download.Value + e.downloaded, pb_download.Maximum);
+            // While reading, downloaded is the bytes read so far; the last event gives the total.
+            pb_download.Value = e.downloaded == e.total ? pb_download.Maximum : Math.Min(e.downloaded, pb_download.Maximum);
             pb_download.Refresh();
         }
 

@@ -124,6 +124,7 @@ namespace ZalreNor
                     General.WriteLog("Databse Already exist.. Yearly Closing terminated", true);
                     txt_cur.Text = "Database alredy exist..";
                     txt_action.Text += Environment.NewLine + "Database alredy exist..";
+                    EmpCon.Close();
                     return;
                 }
                 vbaryear.Value = 20;
@@ -201,6 +202,7 @@ namespace ZalreNor
             // Every opening amount copied from the current year is reset to zero.
             newcommand.CommandText = "update LedgerOpening set OpAmt=0";
             newcommand.ExecuteNonQuery();
+            NewCon.Close();
             vbaryear.Value = 100;
             txt_cur.Text = "DataBase Tranfer Sussfully";
             txt_action.Text += Environment.NewLine + "DataBase Tranfer Sussfully";

@@ -115,9 +115,9 @@ namespace ZalreNor
                 MessageBox.Show("Please copy the files from the folder " + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + " to a drive other than C\\Users");
                 System.Diagnostics.Process.Start("explorer.exe", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
                 General.WriteLog("Exited with error: " + DateTime.Now.ToString("d/M/yy H:m:ss"), false);
-                // Application.Exit does not end this handler, so the remaining startup steps still
-                // run after this point.
+                // Application.Exit does not end this handler, so it returns here.
                 Application.Exit();
+                return;
             }
 
             lbStatusInfo.Text = "Checking folders....";
@@ -263,6 +263,7 @@ namespace ZalreNor
                 SqlCommand command = new SqlCommand("exec sp_detach_db @dbname,'True'", connectionn);
                 command.Parameters.AddWithValue("@dbname", strOldDB);
                 command.ExecuteNonQuery();
+                connectionn.Close();
                 // The log file name is derived from the data file name; for example "Books.mdf"
                 // gives "Books_log.ldf". The name must contain a '.'.
                 string dbname = General.Dbname.Substring(0, General.Dbname.LastIndexOf('.')) + "_log.ldf";

@@ -342,7 +342,7 @@ namespace ZalreNor
 
                 for (idr = 0; idr < Dr.Length; idr++)
                 {
-                    Sdt = new string(' ', 6 - Dr[idr]["JouiD"].ToString().Length) + Dr[idr]["JouiD"].ToString() + " " + new string(' ', 3 - (Dr[idr]["slno"]).ToString().Length) + Dr[idr]["InstID"].ToString()+" ";
+                    Sdt = new string(' ', 6 - Dr[idr]["JouiD"].ToString().Length) + Dr[idr]["JouiD"].ToString() + " " + new string(' ', 3 - (Dr[idr]["InstID"]).ToString().Length) + Dr[idr]["InstID"].ToString()+" ";
                     Sldnm = Dr[idr]["OthLedger"].ToString();
                     // Account names are cut to 29 characters and padded to 30, which keeps the
                     // amount columns aligned.

@@ -37,9 +37,8 @@ namespace ZalreNor
                 while ((fileread = sm.Read(buffer, 0, buffer.Length)) > 0)
                 {
                     ms.Write(buffer, 0, fileread);
-                    // During the loop, downloaded holds the size of the latest chunk (at most
-                    // 1024), not a running sum. Only the final event reports the total.
-                    ab.downloaded = fileread;
+                    // During the loop, downloaded holds the running sum of the bytes read.
+                    ab.downloaded += fileread;
                     ab.total = toatl;
                     if (bytesDownloaded != null)
                     {

@@ -155,6 +155,13 @@ namespace ZalreNor.Tests
             Exception ex = Assert.ThrowsAny<Exception>(() => acc.UpdateLedger("Qua7", "0", "Quartz Two", "0", none));
             Assert.StartsWith("Code Already exist", ex.Message);
             Assert.Empty(acc.GetLedgerSearch("Quartz T").Rows);
+
+            // The cash ledger keeps its own code, so only the clash check stops its save.
+            string a = NewInst("Code Clash Test");
+            DataTable op = acc.EmptyLedgerOpening();
+            op.Rows.Add(1, Convert.ToInt32(a), 900m, "D");
+            Assert.ThrowsAny<Exception>(() => acc.UpdateLedger("Qua7", "1", "CASH A/C", "5", op));
+            Assert.Empty(acc.GetLedgerOpening("1").Select("InstId = " + a + " and OpAmt > 0"));
         }
 
         [Fact]

@@ -236,7 +236,7 @@ namespace ZalreNor.Tests
             Row(o.Data, "Ledgerrptdet", 0, "LadgerName RecOpAmt PayOpAmt TotRec TotPay RecClAmt PayClAmt FinReTot", "FEES||3,000.00|0.00|2,800.00|5,800.00||5,800.00");
             Row(o.Data, "Ledgerrptdet", 1, "LadgerName RecOpAmt TotRec TotPay PayClAmt FinPayTot", "SBI BANK|7,000.00|4,000.00|800.00|10,200.00|11,000.00");
             Assert.Equal(5, o.Data.Tables["LedgerRpt"].Rows.Count);
-            Assert.Contains("     5    2 20/05/2023 By SALARY                                                    800.00", o.Lines);
+            Assert.Contains("     5   2 20/05/2023 By SALARY                                                    800.00", o.Lines);
             Assert.Contains("                                  Grand Total                   11,000.00        11,000.00", o.Lines);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -63,13 +64,14 @@ namespace ZalreNor.Tests
             {
                 UpdateMe u = ui.Open<UpdateMe>(m, "manualUpdateToolStripMenuItem");
                 Assert.EndsWith("9.9", UI.Get<Label>(u, "lbl_offered").Text);
-                int events = 0;
-                BytesDownloadedEventHandler count = e => events++;
+                List<int> downloaded = new List<int>();
+                BytesDownloadedEventHandler count = e => downloaded.Add(e.downloaded);
                 webdata.bytesDownloaded += count;
                 ui.Run(f => false, () => UI.Get<Button>(u, "bt_update").PerformClick());
                 webdata.bytesDownloaded -= count;
                 ProgressBar pb = UI.Get<ProgressBar>(u, "pb_download");
-                Assert.True(events > 5);
+                Assert.True(downloaded.Count > 5);
+                Assert.Equal(5000, downloaded[downloaded.Count - 2]);
                 Assert.Equal(5000, pb.Maximum);
                 Assert.Equal(5000, pb.Value);
             }
