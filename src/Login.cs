@@ -20,8 +20,7 @@ namespace ZalreNor
 			// A picked month before the year's start month belongs to the year that began the
 			// previous calendar year. With AccMonth "4", 15/02/2025 gives 01/04/2024 to
 			// 31/03/2025, and 20/06/2025 gives 01/04/2025 to 31/03/2026.
-			bool flag = this.dt_picker.Value.Month < Convert.ToInt32(General.AccMonth);
-			if (flag)
+			if (this.dt_picker.Value.Month < Convert.ToInt32(General.AccMonth))
 			{
 				// The text is built day first, so it relies on the current culture reading
 				// dd/MM/yyyy. If parsing fails, StartDate is left as DateTime.MinValue.
@@ -46,8 +45,7 @@ namespace ZalreNor
 			// The year ends the day before the same date one year later.
 			General.Enddate = General.StartDate.AddYears(1);
 			General.Enddate = General.Enddate.AddDays(-1.0);
-			bool flag2 = General.DBType == 0;
-			if (flag2)
+			if (General.DBType == 0)
 			{
 				// A local database file is named by the two-digit start and end years, for example
 				// "Account2425.mdf" for 2024-25.
@@ -68,8 +66,7 @@ namespace ZalreNor
 			General.WriteLog("Logging into Fin Year -" + General.StartDate.ToString("yy") + General.Enddate.ToString("yy"), true);
 			try
 			{
-				bool flag3 = !NortenixConnection.GetConnect();
-				if (flag3)
+				if (!NortenixConnection.GetConnect())
 				{
 					this.lbl_er.Text = "Invalid Database or Date \nDatabase is not Created For the Finacial Year";
 					MessageBox.Show(this.lbl_er.Text, "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -78,46 +75,41 @@ namespace ZalreNor
 				{
 					this.lbl_er.Text = "";
 					DataTable dBStatus = this.acc.GetDBStatus();
-					bool flag4 = false;
+					bool upgradeRequired = false;
 					// A missing status row is treated as an old database that needs upgrading.
-					bool flag5 = dBStatus.Rows.Count <= 0;
-					if (flag5)
+					if (dBStatus.Rows.Count <= 0)
 					{
 						General.WriteLog("DB Upgrade - No Record Returned", true);
-						flag4 = true;
+						upgradeRequired = true;
 					}
 					else
 					{
 						General.WriteLog("App Dt:=" + dBStatus.Rows[0]["LstDate"].ToString(), true);
-						DateTime d;
-						// An unparsable LstDate leaves d at DateTime.MinValue, which is older than
-						// AppDate, so it also forces an upgrade.
-						DateTime.TryParse(dBStatus.Rows[0]["LstDate"].ToString(), out d);
-						General.WriteLog("DB Dt=" + d.ToString("dd/MM/yyyy") + " App dt:=" + General.AppDate.ToString("dd/MM/yyyy"), true);
-						bool flag6 = d < General.AppDate;
-						if (flag6)
+						DateTime dbDate;
+						// An unparsable LstDate leaves dbDate at DateTime.MinValue, which is older
+						// than AppDate, so it also forces an upgrade.
+						DateTime.TryParse(dBStatus.Rows[0]["LstDate"].ToString(), out dbDate);
+						General.WriteLog("DB Dt=" + dbDate.ToString("dd/MM/yyyy") + " App dt:=" + General.AppDate.ToString("dd/MM/yyyy"), true);
+						if (dbDate < General.AppDate)
 						{
-							General.WriteLog("Upgrade DB Dt=" + d.ToString("dd/MM/yyyy"), true);
-							flag4 = true;
+							General.WriteLog("Upgrade DB Dt=" + dbDate.ToString("dd/MM/yyyy"), true);
+							upgradeRequired = true;
 						}
 					}
 					dBStatus.Dispose();
-					bool flag7 = flag4;
-					if (flag7)
+					if (upgradeRequired)
 					{
 						General.WriteLog("DB Upgrade Required dt=" + General.AppDate.ToString("dd/MM/yyyy"), true);
 						// Only a local file database (DBType 0) is upgraded here. Otherwise the
 						// exception goes to the catch below, which shows its message and clears
 						// UserId.
-						bool flag8 = General.DBType != 0;
-						if (flag8)
+						if (General.DBType != 0)
 						{
 							General.WriteLog("DB Upgrade Required.. Server side DB", true);
 							throw new ApplicationException("DB Upgrade required.. \n Please contact.. NorteNix Team for DB Upgrade...");
 						}
 						// The shared connection is closed before the conversion form opens.
-						bool flag9 = NortenixConnection.SqlCon.State == ConnectionState.Open;
-						if (flag9)
+						if (NortenixConnection.SqlCon.State == ConnectionState.Open)
 						{
 							NortenixConnection.SqlCon.Close();
 						}
@@ -126,8 +118,7 @@ namespace ZalreNor
 						frmdataintegrity.ShowDialog();
 					}
 					DataTable staff = this.acc.CheckStaff(this.txt_user.Text, this.txt_password.Text);
-					bool flag10 = staff.Rows.Count <= 0;
-					if (flag10)
+					if (staff.Rows.Count <= 0)
 					{
 						General.WriteLog("Login Failed " + this.txt_user.Text, true);
 						General.UserId = 0;
@@ -138,31 +129,26 @@ namespace ZalreNor
 						General.UserId = Convert.ToInt32(staff.Rows[0][0].ToString());
 						this.acc.ResetAccountSetup();
 						DataTable mainsttings = this.acc.GetMainsttings();
-						bool flag11 = mainsttings.Rows.Count <= 0;
-						if (flag11)
+						if (mainsttings.Rows.Count <= 0)
 						{
 							frm_settings frm_settings = new frm_settings();
 							frm_settings.ShowDialog();
 						}
 						// The settings form is opened again if the row exists but CommaStyle is
 						// blank.
-						bool flag12 = mainsttings.Rows.Count > 0 && mainsttings.Rows[0]["CommaStyle"].ToString() == "";
-						if (flag12)
+						if (mainsttings.Rows.Count > 0 && mainsttings.Rows[0]["CommaStyle"].ToString() == "")
 						{
-							frm_settings frm_settings2 = new frm_settings();
-							frm_settings2.ShowDialog();
+							frm_settings frm_settings = new frm_settings();
+							frm_settings.ShowDialog();
 						}
 						// Settings are re-read so that anything saved by the settings form is
 						// used. The next line reads Rows[0], so a settings row must exist by this
 						// point.
 						mainsttings = this.acc.GetMainsttings();
-						bool flag13 = General.AccMonth.ToString() != mainsttings.Rows[0]["FirstMonth"].ToString();
-						if (flag13)
+						if (General.AccMonth.ToString() != mainsttings.Rows[0]["FirstMonth"].ToString())
 						{
 							General.WriteLog("Finacial Data Error! Month to be updated... ", true);
-							DialogResult dialogResult = MessageBox.Show("Attension !!\n\n Is your finacial year Starting on " + General.StartDate.ToString("MMMM").ToUpper() + "?", "Data Error", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-							bool flag14 = dialogResult == DialogResult.Yes;
-							if (flag14)
+							if (MessageBox.Show("Attension !!\n\n Is your finacial year Starting on " + General.StartDate.ToString("MMMM").ToUpper() + "?", "Data Error", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 							{
 								this.acc.UpdateFinMonth();
 								General.WriteLog("DB Updated", true);
@@ -185,35 +171,30 @@ namespace ZalreNor
 						for (int i = 0; i < ledgerDetList.Rows.Count; i++)
 						{
 							// The cash ledger's name is never changed.
-							bool flag15 = ledgerDetList.Rows[i]["ledgerid"].ToString() != General.CashLedger.ToString();
-							if (flag15)
+							if (ledgerDetList.Rows[i]["ledgerid"].ToString() != General.CashLedger.ToString())
 							{
-								string text = ledgerDetList.Rows[i]["LedgerName"].ToString();
+								string ledgerName = ledgerDetList.Rows[i]["LedgerName"].ToString();
 								// Only names longer than three characters are trimmed, so a
 								// trailing " AC" or " A/C" always leaves some text. For example,
 								// "Bank AC" and "Bank A/C" both become "Bank".
-								bool flag16 = text.Length > 3;
-								if (flag16)
+								if (ledgerName.Length > 3)
 								{
-									bool flag17 = text.Substring(text.Length - 3, 3) == " AC";
-									if (flag17)
+									if (ledgerName.Substring(ledgerName.Length - 3, 3) == " AC")
 									{
-										text = text.Substring(0, text.Length - 3);
+										ledgerName = ledgerName.Substring(0, ledgerName.Length - 3);
 									}
 									else
 									{
-										bool flag18 = text.Substring(text.Length - 4, 4) == " A/C";
-										if (flag18)
+										if (ledgerName.Substring(ledgerName.Length - 4, 4) == " A/C")
 										{
-											text = text.Substring(0, text.Length - 4);
+											ledgerName = ledgerName.Substring(0, ledgerName.Length - 4);
 										}
 									}
 								}
 								// A ledger is written back only when its name changed.
-								bool flag19 = text != ledgerDetList.Rows[i]["LedgerName"].ToString();
-								if (flag19)
+								if (ledgerName != ledgerDetList.Rows[i]["LedgerName"].ToString())
 								{
-									this.acc.updateledname(ledgerDetList.Rows[i]["LedgerId"].ToString(), text);
+									this.acc.updateledname(ledgerDetList.Rows[i]["LedgerId"].ToString(), ledgerName);
 								}
 							}
 						}
@@ -235,13 +216,11 @@ namespace ZalreNor
 		{
 			// Enter and End move focus forward like Tab, and Home moves it back. KeyPreview lets
 			// the form see these keys first.
-			bool flag = e.KeyData == Keys.End || e.KeyData == Keys.Return;
-			if (flag)
+			if (e.KeyData == Keys.End || e.KeyData == Keys.Return)
 			{
 				SendKeys.Send("{TAB}");
 			}
-			bool flag2 = e.KeyData == Keys.Home;
-			if (flag2)
+			if (e.KeyData == Keys.Home)
 			{
 				base.ProcessTabKey(false);
 			}
@@ -249,8 +228,7 @@ namespace ZalreNor
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
