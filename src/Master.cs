@@ -243,7 +243,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frm_Institution")
@@ -253,19 +253,19 @@ namespace ZalreNor
                         // it as an icon.
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
                 // A new child is created only when the loop did not find a match. The else branch
                 // that resets the flag is harmless because the loop breaks as soon as it finds
                 // one.
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frm_Institution frm = new frm_Institution();
                     frm.MdiParent = this;
@@ -283,7 +283,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frm_ledger")
@@ -291,16 +291,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frm_ledger frm = new frm_ledger();
                     frm.MdiParent = this;
@@ -318,7 +318,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frmBankmonthly")
@@ -326,16 +326,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frmBankmonthly frm = new frmBankmonthly();
                     frm.MdiParent = this;
@@ -353,7 +353,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frmrptledger")
@@ -361,16 +361,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frmrptledger frm = new frmrptledger();
                     frm.MdiParent = this;
@@ -388,7 +388,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frmrptRecPaySum")
@@ -396,16 +396,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frmrptRecPaySum frm = new frmrptRecPaySum();
                     frm.MdiParent = this;
@@ -423,7 +423,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frmrptQuarterStatement")
@@ -431,16 +431,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frmrptQuarterStatement frm = new frmrptQuarterStatement();
                     frm.MdiParent = this;
@@ -458,7 +458,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frm_AccountSetup")
@@ -466,16 +466,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frm_AccountSetup frm = new frm_AccountSetup();
                     frm.MdiParent = this;
@@ -493,7 +493,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "Backupdb_Form")
@@ -501,16 +501,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     Backupdb_Form frm = new Backupdb_Form();
                     frm.MdiParent = this;
@@ -540,7 +540,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "YearlyClosing")
@@ -548,16 +548,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     YearlyClosing frm = new YearlyClosing();
                     frm.MdiParent = this;
@@ -663,7 +663,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frm_settings")
@@ -671,16 +671,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frm_settings frm = new frm_settings();
                     frm.MdiParent = this;
@@ -698,7 +698,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frm_chpassword")
@@ -706,16 +706,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frm_chpassword frm = new frm_chpassword();
                     frm.MdiParent = this;
@@ -733,7 +733,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "UpdateMe")
@@ -741,16 +741,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     UpdateMe frm = new UpdateMe();
                     frm.MdiParent = this;
@@ -806,7 +806,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     // This handler and the one for transfer data do not reset WindowState, so a
@@ -815,16 +815,16 @@ namespace ZalreNor
                     {
                         openform.Activate();
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     FrmTraDataSetup frm = new FrmTraDataSetup();
                     frm.MdiParent = this;
@@ -843,23 +843,23 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frmtranferdata")
                     {
                         openform.Activate();
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frmtranferdata frm = new frmtranferdata();
                     frm.MdiParent = this;
@@ -877,7 +877,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frm_Journal")
@@ -885,16 +885,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frm_Journal frm = new frm_Journal();
                     frm.MdiParent = this;
@@ -912,7 +912,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frmrptDayBook")
@@ -920,16 +920,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frmrptDayBook frm = new frmrptDayBook();
                     frm.MdiParent = this;
@@ -947,7 +947,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "Frm_ledgerinstlist")
@@ -955,16 +955,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     Frm_ledgerinstlist frm = new Frm_ledgerinstlist();
                     frm.MdiParent = this;
@@ -982,7 +982,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frmrptincexpsum")
@@ -990,16 +990,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frmrptincexpsum frm = new frmrptincexpsum();
                     frm.MdiParent = this;
@@ -1047,7 +1047,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frmBankTrialBal")
@@ -1055,16 +1055,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frmBankTrialBal frm = new frmBankTrialBal();
                     frm.MdiParent = this;
@@ -1082,7 +1082,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frmBankFinStatus")
@@ -1090,16 +1090,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frmBankFinStatus frm = new frmBankFinStatus();
                     frm.MdiParent = this;
@@ -1147,7 +1147,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "frm_cashbook")
@@ -1155,16 +1155,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     frm_cashbook frm = new frm_cashbook();
                     frm.MdiParent = this;
@@ -1183,7 +1183,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "Frm_BankBook")
@@ -1191,16 +1191,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     Frm_BankBook frm = new Frm_BankBook();
                     frm.MdiParent = this;
@@ -1218,7 +1218,7 @@ namespace ZalreNor
         {
             try
             {
-                bool falg = false;
+                bool isOpen = false;
                 foreach (Form openform in MdiChildren)
                 {
                     if (openform.Name == "Frm_JounralBook")
@@ -1226,16 +1226,16 @@ namespace ZalreNor
                         openform.Activate();
                         openform.WindowState = FormWindowState.Normal;
                         openform.Show();
-                        falg = true;
+                        isOpen = true;
                         break;
                     }
                     else
                     {
-                        falg = false;
+                        isOpen = false;
                     }
                 }
 
-                if (falg == false)
+                if (isOpen == false)
                 {
                     Frm_JounralBook frm = new Frm_JounralBook();
                     frm.MdiParent = this;

@@ -23,10 +23,10 @@ namespace ZalreNor
                 byte[] buffer = new byte[1024];
                 // ContentLength is -1 when the server sends no length, and that value is passed on
                 // as the total.
-                int toatl = (int)(response.ContentLength);
+                int total = (int)(response.ContentLength);
                 ByteArgs ab = new ByteArgs();
                 ab.downloaded = 0;
-                ab.total = toatl;
+                ab.total = total;
                 if (bytesDownloaded != null)
                 {
                     bytesDownloaded(ab);
@@ -39,14 +39,14 @@ namespace ZalreNor
                     ms.Write(buffer, 0, fileread);
                     // During the loop, downloaded holds the running sum of the bytes read.
                     ab.downloaded += fileread;
-                    ab.total = toatl;
+                    ab.total = total;
                     if (bytesDownloaded != null)
                     {
                         bytesDownloaded(ab);
                     }
                 }
-                ab.downloaded = toatl;
-                ab.total = toatl;
+                ab.downloaded = total;
+                ab.total = total;
                 if (bytesDownloaded != null)
                 {
                     bytesDownloaded(ab);
